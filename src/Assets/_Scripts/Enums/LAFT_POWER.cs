@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace UnityEngine {
+public enum LAFT_POWER
+{
+	LOW,
+	MEDIUM,
+	HIGH,
+	
+};
+
+}

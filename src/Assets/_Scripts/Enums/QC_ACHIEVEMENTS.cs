@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace UnityEngine {
+public enum QC_ACHIEVEMENTS
+{
+	QUICKCHALLENGE_TWO,
+	QUICKCHALLENGE_THREE,
+	QUICKCHALLENGE_FOUR,
+	QUICKCHALLENGE_FIVE
+};
+
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+namespace UnityEngine {
+    public delegate void CurrentState();
+}

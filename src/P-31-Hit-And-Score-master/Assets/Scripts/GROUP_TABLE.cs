@@ -1,0 +1,8 @@
+namespace UnityEngine {
+    public enum GROUP_TABLE {
+        WIN,
+        LOST,
+        TIED,
+        POINTS
+    }
+}
