@@ -988,6 +988,13 @@ public partial class GameManager : MonoBehaviour
         SetGameLevel();
     }
 
+    //a level is about to load: end what this object still runs (it outlives the level), as the other level changes do before Application.LoadLevel
+    void OnApplicationKill()
+    {
+        stopAllCoroutine = true;
+        StopAllCoroutines();
+    }
+
     private DateTime ReadTimestamp(string key, DateTime defaultValue)
     {
         long binaryTime = Convert.ToInt64(PlayerPrefs.GetString(key, "0"));

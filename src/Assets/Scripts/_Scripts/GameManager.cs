@@ -265,4 +265,13 @@ public partial class GameManager : MonoBehaviour
             PlateOffset = 0;
         }
     }
+
+    //back to the start of moveBanner's slide, with no message waiting on it
+    public void ResetBannerFlags()
+    {
+        PlateOffset = 0;
+        reverse = false;
+        isInsufficientBal = false;
+        isInsufficientBal1 = false;
+    }
 }

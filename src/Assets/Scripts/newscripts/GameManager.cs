@@ -705,6 +705,29 @@ public partial class GameManager : MonoBehaviour
         
     }
 
+
+    //the saved match left for the main menu: resume it (GetData goes on into it) or start anew
+    private void GameDataSave_Popup()
+    {
+        GUI.depth = -10;
+        gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.FHC_TEX_COMMON_BG);
+        gui.DrawTexture(132, 223, 692, 350, IMAGE_TYPE.FHC_TEX_SETTINGS_BG);
+        gui.Label(220, 208, 520, 250, "Do you want to continue your saved match?", 28, Color.white, TextAnchor.MiddleCenter);
+
+        if (gui.Button(312, 385, 134, 70, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED))
+        {
+            GetData();
+        }
+        gui.Label(330, 395, 100, 50, "YES", 30, Color.white, TextAnchor.MiddleCenter);
+
+        if (gui.Button(525, 385, 134, 70, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED))
+        {
+            PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
+            IngameFlag = false;
+            GameStates.SetCurrent_State_TO(isPlayingTournament ? GAME_STATE.SELECT_TEAM_TOUR : GAME_STATE.SELECT_TEAM);
+        }
+        gui.Label(565, 395, 50, 50, "NO", 30, Color.white, TextAnchor.MiddleCenter);
+    }
     
     #endregion
 }

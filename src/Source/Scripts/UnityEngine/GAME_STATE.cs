@@ -80,5 +80,7 @@ namespace UnityEngine {
         SPIN_TO_WIN,
         TERMS_QUICK_CHALLANGES,
         NONE
+        ,BOWLER_SELECT = BOWLER_SELECT_SCREEN
+        ,BATSMAN_SELECT_2 = INGAME
     }
 }

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+
+// The start: `dotnet run --project host [-- --prefs FILE] [SCRIPT]`. Reads commands (click X Y, swipe X1 Y1 X2 Y2,
+// wait SECONDS, frames N, back, show, restart) from SCRIPT or standard input, in the 960x640 screen, and prints
+// what the screen shows after each one.
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		string prefs = "freehitcricket.prefs";
+		TextReader input = Console.In;
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--prefs" && i + 1 < args.Length)
+				prefs = args[++i];
+			else
+				input = new StreamReader(args[i]);
+		}
+		UnityEngine.EngineLoop.Quiet = Environment.GetEnvironmentVariable("FHC_LOG") == null;
+		HostGame game = new HostGame(prefs);
+		Console.Write(game.Screen());
+		string line;
+		while ((line = input.ReadLine()) != null)
+		{
+			if (line.Trim() == "quit")
+				break;
+			string shown = game.Run(line);
+			if (shown.Length > 0)
+				Console.Write("> " + line.Trim() + "\n" + shown);
+		}
+		UnityEngine.EngineLoop.Quit();
+		return 0;
+	}
+}

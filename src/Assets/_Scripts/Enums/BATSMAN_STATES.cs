@@ -1,0 +1,73 @@
+using UnityEngine;
+
+// The batsman's states; each name is also the name of its animation clip (AnimationClips/<NAME>)
+// and of its shot collider (Collider - <NAME>).
+public enum BATSMAN_STATES
+{
+	// 0..13: the shots a swipe gives, in the order of the swipe's bearing (25 degrees each)
+	HOOK,
+	LEG_GLANCE,
+	BYE_AREA,
+	SCOOP,
+	LATE_CUT,
+	SQUARE_CUT,
+	FRONTFOOT_COVER_DRIVE,
+	COVER_DRIVE,
+	FRONTFOOT_OFF_DRIVE,
+	OFF_DRIVE,
+	STRAIGHT_DRIVE,
+	ON_DRIVE,
+	BIG_SHOT,
+	PULL,
+	PADDLE_SWEEP,
+
+	IDLE_STAND,
+	IDLE_STAND_TO_TAP,
+	IDLE_TAP,
+	SKIP_SHOT,
+	RUN,
+	CANCEL_RUN,
+	CREASE_BAT,
+
+	// each shot above + 22: its return clip
+	HOOK_RETURN,
+	LEG_GLANCE_RETURN,
+	BYE_AREA_RETURN,
+	SCOOP_RETURN,
+	LATE_CUT_RETURN,
+	SQUARE_CUT_RETURN,
+	FRONTFOOT_COVER_DRIVE_RETURN,
+	COVER_DRIVE_RETURN,
+	FRONTFOOT_OFF_DRIVE_RETURN,
+	OFF_DRIVE_RETURN,
+	STRAIGHT_DRIVE_RETURN,
+	ON_DRIVE_RETURN,
+	BIG_SHOT_RETURN,
+	PULL_RETURN,
+
+	// the shots off a short ball, each followed by its return clip
+	HOOK_BOUNCE,
+	HOOK_BOUNCE_RETURN,
+	LEG_GLANCE_BOUNCE,
+	LEG_GLANCE_BOUNCE_RETURN,
+	LATE_CUT_BOUNCE,
+	LATE_CUT_BOUNCE_RETURN,
+	SQUARE_CUT_BOUNCE,
+	SQUARE_CUT_BOUNCE_RETURN,
+	UPPER_CUT,
+	UPPER_CUT_RETURN,
+	PULL_BOUNCE,
+	PULL_BOUNCE_RETURN,
+
+	RUNNER_STAND,
+	DISSAPOINTMENT,
+	EXIT_GROUND,
+	BATSMAN_ENTER_GROUND_TYPE_1,
+	BATSMAN_ENTER_GROUND_TYPE_2,
+
+	// the non-striker only
+	RUNNER_RUNUP,
+
+	NONE,
+	TOTAL
+};

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum BATSMAN_TYPE
+{
+	RH_BATSMAN,
+	LH_BATSMAN,
+
+	RHB = RH_BATSMAN,
+	LHB = LH_BATSMAN
+};

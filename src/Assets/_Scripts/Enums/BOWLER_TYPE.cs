@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum BOWLER_TYPE
+{
+	FAST_BOWLER,
+	MEDIUM_FAST_BOWLER,
+	SPIN_BOWLER,
+	NONE
+};
