@@ -87,6 +87,7 @@ public class HostGame
 			case "wait": Wait(F(w[1])); break;
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "back": Back(); break;
+			case "clock": UnbiasedTime.Instance.Offset += TimeSpan.FromHours(F(w[1])); Frames(1); break;
 			case "restart": Restart(); break;
 			case "show": break;
 			default: return "unknown command: " + w[0];
@@ -116,6 +117,7 @@ public class HostGame
 		if (InGamecontroller.SharedInstance != null)
 			sb.Append(" / ").Append(InGamecontroller.SharedInstance.currentState);
 		sb.Append("]\n");
+		sb.Append(Scenes.GachaFace());
 		foreach (GuiItem item in EngineLoop.Drawn)
 		{
 			Rect r = item.Rect;

@@ -1,9 +1,10 @@
 using System;
 using System.IO;
 
-// The start: `dotnet run --project host [-- --prefs FILE] [SCRIPT]`. Reads commands (click X Y, swipe X1 Y1 X2 Y2,
-// wait SECONDS, frames N, back, show, restart) from SCRIPT or standard input, in the 960x640 screen, and prints
-// what the screen shows after each one.
+// The start: `dotnet run --project host [-- --prefs FILE] [--app-status-server PORT] [SCRIPT]`. Reads commands
+// (click X Y, swipe X1 Y1 X2 Y2, wait SECONDS, frames N, back, clock HOURS, show, restart) from SCRIPT or standard
+// input, in the 960x640 screen, and prints what the screen shows after each one. --app-status-server starts the
+// stand-in app-status server on that port of this machine and points the game's server calls at it.
 public static class Program
 {
 	public static int Main(string[] args)
@@ -14,6 +15,11 @@ public static class Program
 		{
 			if (args[i] == "--prefs" && i + 1 < args.Length)
 				prefs = args[++i];
+			else if (args[i] == "--app-status-server" && i + 1 < args.Length)
+			{
+				AppStatusServer.Start(int.Parse(args[++i]));
+				UnityEngine.EngineLoop.ServerUrl = "http://127.0.0.1:" + args[i];
+			}
 			else
 				input = new StreamReader(args[i]);
 		}

@@ -3,13 +3,15 @@ using UnityEngine;
 
 // The scenes the game loads by name, built in code as the Unity editor would have saved them:
 // the objects, names, tags and components the scripts look up, with their inspector values.
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Build(string level)
 	{
 		switch (level)
 		{
 		case "MainMenu": MainMenu(); break;
+		case "InGame": InGame(); break;
+		case "MINI_GAME_GECHA": MiniGameGecha(); break;
 		default: Debug.Log("Host: no scene named " + level); break;
 		}
 	}

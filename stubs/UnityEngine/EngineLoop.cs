@@ -264,6 +264,7 @@ namespace UnityEngine
 			LoadedLevel = level;
 			if (SceneBuilder != null)
 				SceneBuilder(level);
+			RunDestroyQueue(); // what the new scene destroyed in Awake is gone before any Start, as in Unity
 		}
 
 		internal static void Register(GameObject go)

@@ -27,7 +27,8 @@ namespace UnityEngine.Networking
 	{
 		internal Task task;
 
-		public override bool isDone { get { return task.IsCompleted; } }
+		// the host's frames run faster than the clock: the frame that looks waits for the answer of this machine's server
+		public override bool isDone { get { task.Wait(); return true; } }
 	}
 
 	public class UnityWebRequest : IDisposable

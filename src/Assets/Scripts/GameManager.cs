@@ -303,8 +303,9 @@ public partial class GameManager : MonoBehaviour
 		gui.DrawTexture ( 0, 0, 960, 41, IMAGE_TYPE.FHC_MM_HEADER_BG );
 		gui.DrawTexture ( 0, 589, 960, 51, IMAGE_TYPE.FHC_MM_FOOTER_BG );
 		gui.Label ( 369, 264, 300, 115, "Coming Soon...", 50, newGameFontColor, TextAnchor.MiddleCenter );
-		if ( gui.Button ( 0, 572, 100, 65, "", GUIStyle.none ) || gui.Button ( 14, 591, 48, 39, IMAGE_TYPE.FHC_BTN_COMMON_BACK_NORMAL,  IMAGE_TYPE.FHC_BTN_COMMON_BACK_ACTIVE, false, null, string.Empty ) )
+		if ( gui.Button ( 0, 572, 100, 65, "", GUIStyle.none ) || gui.Button ( 14, 591, 48, 39, IMAGE_TYPE.FHC_BTN_COMMON_BACK_NORMAL,  IMAGE_TYPE.FHC_BTN_COMMON_BACK_ACTIVE, false, null, string.Empty ) || gui.isBackKeyPressed )
 		{
+			gui.isBackKeyPressed = false;
 			GameStates.SetCurrent_State_TO ( GameStates.previousState );
 		}
 	}

@@ -261,7 +261,8 @@ public class BowlerScript : MonoBehaviour {
 
 	public void runCycle ()
 	{
-
+		if (animation_Parent.isPlaying == false || animation_Parent [animation_Parent.clip.name].normalizedTime >= ballReleaseNormalizedTime)
+			setCurrentStateTo (BOWLER_STATES.THROWBALL);
 	}
 
 	IEnumerator waitToThrowBall (float sec)

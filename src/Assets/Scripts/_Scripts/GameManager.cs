@@ -5,6 +5,7 @@ public partial class GameManager : MonoBehaviour
 {
 	private void MainMenu()
 	{
+		gui.isBackKeyPressed = false;
 		showSplash = false;
         SetGameLevel();
         if (GroundObject == null)
@@ -167,7 +168,7 @@ public partial class GameManager : MonoBehaviour
             GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
             isgatchGame = false;
         }
-        if (gui.Button(860, 572, 100, 65, "", GUIStyle.none) || gui.Button (905, 591, 48, 39, IMAGE_TYPE.FHC_BTN_COMMON_NEXT_NORMAL, IMAGE_TYPE.FHC_BTN_COMMON_NEXT_ACTIVE))
+        if ((gui.Button(860, 572, 100, 65, "", GUIStyle.none) || gui.Button (905, 591, 48, 39, IMAGE_TYPE.FHC_BTN_COMMON_NEXT_NORMAL, IMAGE_TYPE.FHC_BTN_COMMON_NEXT_ACTIVE)) && isAllowContinue)
         {
             //Right Btn
             if (PlayerPrefs.GetInt("TotalCoinsEarned") >= DeductCoins[currentIndex])

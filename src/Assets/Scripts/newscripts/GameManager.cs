@@ -57,7 +57,7 @@ public partial class GameManager : MonoBehaviour
 
     public void updateTotalcoinsEarned(int coinsEarned)
     {
-        TotalCoinsEarned += coinsEarned;
+        TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned") + coinsEarned;
         PlayerPrefs.SetInt("TotalCoinsEarned", TotalCoinsEarned);
         if (InGamecontroller.SharedInstance != null)
         {
@@ -492,6 +492,7 @@ public partial class GameManager : MonoBehaviour
         {
             Total_level = 15;
         }
+        PlayerPrefs.SetInt("Total_level", Total_level);
     }
 
    

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Spin to Win: buying balls on the menu, spinning them in MINI_GAME_GECHA, the payout and leaving early.
+public class SpinTests
+{
+	// gachaOutput -> what the face's mouth shows, balls left after one spin from 5, runs gained.
+	static readonly Dictionary<string, (string mouth, int balls, int runs)> Outcomes = new Dictionary<string, (string, int, int)> {
+		{ "Wicket", ("TEX_YOU_LOSE", 0, 0) }, { "0Run", ("TEX_0RUN", 4, 0) }, { "1Run", ("TEX_1RUN", 4, 1) },
+		{ "2Runs", ("TEX_2RUNS", 4, 2) }, { "3Runs", ("TEX_3RUNS", 4, 3) }, { "Four Runs", ("TEX_4RUNS", 4, 4) },
+		{ "Six Runs", ("TEX_6RUNS", 4, 6) }, { "TEX_NO_BALL", ("TEX_NO_BALL", 5, 1) }, { "TEX_EXTRA_SPIN", ("TEX_EXTRA_SPIN", 5, 0) },
+		{ "TEX_NO_BALL_1_RUN", ("TEX_NO_BALL_1_RUN", 5, 2) }, { "TEX_NO_BALL_2_RUN", ("TEX_NO_BALL_2_RUN", 5, 3) },
+		{ "TEX_NO_BALL_3_RUN", ("TEX_NO_BALL_3_RUN", 5, 4) } };
+
+	static string LabelAt(float x, float y)
+	{
+		GuiItem item = EngineLoop.Drawn.FirstOrDefault(i => i.Kind == "label" && i.Rect.x == x && i.Rect.y == y);
+		return item == null ? null : item.Text;
+	}
+
+	static string Coins() { return LabelAt(228, 5); }
+	static string Balls() { return LabelAt(372, 128); }
+	static int Runs() { return int.Parse(LabelAt(849, 19)); }
+
+	// Main menu -> PLAY N EARN -> the pack on the given row -> Next.
+	static HostGame Buy(int row, int coins = 2000)
+	{
+		HostGame game = Play.Launch();
+		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
+		game.Click(600, 300);
+		game.Click(300, 240 + 50 * row);
+		game.Click(930, 610);
+		return game;
+	}
+
+	static void SpinOut(HostGame game)
+	{
+		for (int i = 0; i < 200 && !EngineLoop.Drawn.Any(d => d.Texture == "BTN_OK"); i++)
+		{
+			game.Click(570, 580);
+			game.Wait(1);
+		}
+	}
+
+	static void ClaimDailyBonus(HostGame game)
+	{
+		UnbiasedTime.Instance.Offset += TimeSpan.FromHours(25);
+		game.Frames(2);
+		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
+		game.Click(699, 412);
+	}
+
+	[Fact]
+	public void BuyingTakesThePackCostOrShowsInsufficientCoins()
+	{
+		HostGame game = Buy(5);
+		Assert.NotNull(game.Label("Insufficient Coins"));
+		Assert.Equal(2000, PlayerPrefs.GetInt("TotalCoinsEarned"));
+		game.Click(490, 414);
+		game.Click(300, 290);
+		game.Click(930, 610);
+		Assert.Equal("MINI_GAME_GECHA", EngineLoop.LoadedLevel);
+		Assert.Equal("12", Balls());
+		Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoinsEarned"));
+	}
+
+	[Fact]
+	public void EachSpinUsesABallAndShowsItsResult()
+	{
+		HostGame game = Buy(0);
+		game.Click(570, 580);
+		Assert.Equal("4", Balls());
+		game.Wait(1);
+		var shown = Outcomes[GachaManager.SharedInstance.gachaOutput];
+		Assert.Equal(shown.mouth, GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture.name);
+		Assert.Equal("" + shown.balls, Balls());
+		Assert.Equal(shown.runs, Runs());
+		Assert.Equal(shown.balls == 0, EngineLoop.Drawn.Any(d => d.Texture == "TEX_TRY_AGAIN"));
+	}
+
+	[Fact]
+	public void PayoutAddsRunsTimesCoinsPerRunAndKeepsThemWhenLaterCoinsCome()
+	{
+		HostGame game = Buy(0);
+		SpinOut(game);
+		int runs = Runs();
+		Assert.True(runs == 0 || game.Label(runs + " x 100 = " + runs * 100) != null);
+		game.Click(486, 532);
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.Equal("" + (1500 + runs * 100), Coins());
+		ClaimDailyBonus(game);
+		Assert.Equal("" + (1500 + runs * 100 + 200), Coins());
+	}
+
+	[Fact]
+	public void BackAsksAndYesLeavesWithoutThePayout()
+	{
+		HostGame game = Buy(0);
+		game.Click(570, 580);
+		game.Click(38, 610);
+		Assert.NotNull(game.Label("Do you want to return to Main Menu"));
+		game.Click(379, 420);
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.Equal("1500", Coins());
+	}
+
+	[Fact]
+	public void NextWithoutAPackTakesNoCoins()
+	{
+		HostGame game = Play.Launch();
+		game.Click(600, 300);
+		game.Click(930, 610);
+		Assert.Equal(GAME_STATE.SPIN_TO_WIN, GameStates.currentState);
+		Assert.Equal(2000, PlayerPrefs.GetInt("TotalCoinsEarned"));
+	}
+
+	[Theory]
+	[InlineData(3, 2000, 150)]
+	[InlineData(5, 3000, 200)]
+	public void BigPacksPayTheirCoinsPerRun(int row, int cost, int coinsPerRun)
+	{
+		HostGame game = Buy(row, cost);
+		SpinOut(game);
+		int runs = Runs();
+		game.Click(486, 532);
+		Assert.Equal(runs * coinsPerRun, PlayerPrefs.GetInt("TotalCoinsEarned"));
+	}
+
+	[Fact]
+	public void TheSpinCostStaysTakenWhenLaterCoinsCome()
+	{
+		HostGame game = Buy(0);
+		game.Click(38, 610);
+		game.Click(379, 420);
+		ClaimDailyBonus(game);
+		Assert.Equal("1700", Coins());
+	}
+}

@@ -1,0 +1,108 @@
+using Services;
+using UnityEngine;
+using Xunit;
+
+// The STORE screen from the main menu: power-ups bought with coins, coin packs through billing.
+public class StoreTests
+{
+	// The coins label in the header (store and main menu both draw it first at y 5).
+	static string Coins()
+	{
+		return EngineLoop.Drawn.Find(item => item.Kind == "label" && item.Rect.y == 5).Text;
+	}
+
+	static bool Bought()
+	{
+		return EngineLoop.Drawn.Exists(item => item.Texture == "TEX_STORE_LOCK");
+	}
+
+	static HostGame OpenStore(int coins)
+	{
+		HostGame game = Play.Launch();
+		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
+		game.Restart();
+		game.Click(830, 300);
+		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
+		return game;
+	}
+
+	[Fact]
+	public void UnlockingAPowerUpTakesItsPriceFromTheCoinsOnTheMenu()
+	{
+		HostGame game = OpenStore(2000);
+		game.Click(790, 280);
+		Assert.NotNull(game.Label("Purchased Successfull."));
+		Assert.True(Bought());
+		game.Click(490, 390);
+		game.Back();
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.Equal("500", Coins());
+	}
+
+	[Fact]
+	public void OneCoinShortShowsInsufficientCoinsAndTheExactPriceBuys()
+	{
+		HostGame game = OpenStore(1499);
+		game.Click(790, 280);
+		Assert.NotNull(game.Label("Insufficient Coins !"));
+		Assert.False(Bought());
+		Assert.Equal("1499", Coins());
+		game.Click(490, 390);
+		PlayerPrefs.SetInt("TotalCoinsEarned", 1500);
+		game.Click(790, 280);
+		Assert.NotNull(game.Label("Purchased Successfull."));
+		Assert.Equal("0", Coins());
+	}
+
+	[Fact]
+	public void AnUnlockSurvivesARestartAndIsNotSoldTwice()
+	{
+		HostGame game = OpenStore(2000);
+		game.Click(790, 280);
+		game.Click(490, 390);
+		game.Restart();
+		Assert.Contains(STORE.SPRING_BAT, Store.SharedInstance.StoreBattingUnLockList);
+		game.Click(830, 300);
+		Assert.True(Bought());
+		game.Click(790, 280);
+		Assert.Null(game.Label("Purchased Successfull."));
+		Assert.Equal("500", Coins());
+	}
+
+	[Fact]
+	public void ACoinPackAddsCoinsOnlyWhenBillingAnswersPaid()
+	{
+		HostGame game = OpenStore(2000);
+		game.Click(670, 215);
+		EngineLoop.ServerUrl = "http://127.0.0.1:1";
+		try
+		{
+			game.Click(800, 280);
+			Assert.NotNull(game.Label("Purchase Not Success."));
+			Assert.Equal("2000", Coins());
+			game.Click(490, 390);
+			BillingService.AnswerPaid = true;
+			game.Click(800, 345);
+			Assert.NotNull(game.Label("Purchased Successfull."));
+			Assert.Equal("5500", Coins());
+		}
+		finally
+		{
+			BillingService.AnswerPaid = false;
+			EngineLoop.ServerUrl = null;
+		}
+	}
+
+	[Fact]
+	public void OfflineACoinPackShowsTheNetworkPopupAndIsNotBilled()
+	{
+		HostGame game = OpenStore(2000);
+		game.Click(670, 215);
+		game.Click(800, 280);
+		Assert.NotNull(game.Label("Network Not reachable."));
+		Assert.Null(game.Label("Purchase Not Success."));
+		game.Click(470, 383);
+		Assert.Null(game.Label("Network Not reachable."));
+		Assert.Equal("2000", Coins());
+	}
+}
