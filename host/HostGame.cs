@@ -90,6 +90,7 @@ public class HostGame
 			case "clock": UnbiasedTime.Instance.Offset += TimeSpan.FromHours(F(w[1])); Frames(1); break;
 			case "restart": Restart(); break;
 			case "show": break;
+			case "tagged": return Tagged(w[1]) + Screen();
 			default: return "unknown command: " + w[0];
 			}
 		}
@@ -127,6 +128,15 @@ public class HostGame
 			sb.Append(item.Kind).Append(' ').Append(what).Append(' ')
 				.Append((int)r.x).Append(',').Append((int)r.y).Append(' ').Append((int)r.width).Append('x').Append((int)r.height).Append('\n');
 		}
+		return sb.ToString();
+	}
+
+	// The names of the scene's active objects with the given tag (e.g. `tagged Stadium`: the ground the match loaded).
+	public string Tagged(string tag)
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag))
+			sb.Append("tagged ").Append(tag).Append(": ").Append(go.name).Append('\n');
 		return sb.ToString();
 	}
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 // The start: `dotnet run --project host [-- --prefs FILE] [--app-status-server PORT] [SCRIPT]`. Reads commands
-// (click X Y, swipe X1 Y1 X2 Y2, wait SECONDS, frames N, back, clock HOURS, show, restart) from SCRIPT or standard
+// (click X Y, swipe X1 Y1 X2 Y2, wait SECONDS, frames N, back, clock HOURS, show, tagged TAG, restart) from SCRIPT or standard
 // input, in the 960x640 screen, and prints what the screen shows after each one. --app-status-server starts the
 // stand-in app-status server on that port of this machine and points the game's server calls at it.
 public static class Program

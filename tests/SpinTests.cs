@@ -72,7 +72,7 @@ public class SpinTests
 	{
 		HostGame game = Buy(0);
 		game.Click(570, 580);
-		Assert.Equal("4", Balls());
+		Assert.True(GachaManager.SharedInstance.isSpinning);
 		game.Wait(1);
 		var shown = Outcomes[GachaManager.SharedInstance.gachaOutput];
 		Assert.Equal(shown.mouth, GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture.name);

@@ -14,6 +14,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		if (gui.Button (312, 385, 134, 70, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_NOTSELECTED, IMAGE_TYPE.FHC_TEX_SELECTION_SCREEN_CONTROL_SELECTED)) {
 			setTimeScale (1);
+			PlayerPrefs.SetInt ("ShowTournamentTeamSelectScreen", 1);
 			GameStates.SetCurrent_State_TO (GAME_STATE.MAIN_MENU);	
 			Application.LoadLevel ("MainMenu");
 			MySound.SharedInstance.ResumeSound ();
@@ -200,7 +201,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture (531, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 					gui.DrawTexture (656, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 					gui.DrawTexture (781, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + Group_A [i], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (460, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 0], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (592, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 1], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (716, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 2], 18, Color.white, TextAnchor.MiddleLeft);
@@ -243,7 +244,7 @@ public partial class GameManager : MonoBehaviour
 					gui.DrawTexture (531, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 					gui.DrawTexture (656, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
 					gui.DrawTexture (781, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + Group_B [i], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (460, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 0], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (592, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 1], 18, Color.white, TextAnchor.MiddleLeft);
 					gui.Label (716, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 2], 18, Color.white, TextAnchor.MiddleLeft);

@@ -9,6 +9,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values;
+		static string savedText;
 
 		static Dictionary<string, object> Values
 		{
@@ -24,6 +25,7 @@ namespace UnityEngine
 		internal static void Load()
 		{
 			values = new Dictionary<string, object>();
+			savedText = null;
 			if (!File.Exists(EngineLoop.PrefsPath))
 				return;
 			foreach (string line in File.ReadAllLines(EngineLoop.PrefsPath))
@@ -50,7 +52,12 @@ namespace UnityEngine
 				string v = p.Value is float ? ((float)p.Value).ToString("R", CultureInfo.InvariantCulture) : p.Value.ToString();
 				sb.Append(type).Append('\t').Append(Escape(p.Key)).Append('\t').Append(Escape(v)).Append('\n');
 			}
-			File.WriteAllText(EngineLoop.PrefsPath, sb.ToString());
+			// the file is written only when something changed since the last save
+			string text = sb.ToString();
+			if (text == savedText)
+				return;
+			File.WriteAllText(EngineLoop.PrefsPath, text);
+			savedText = text;
 		}
 
 		static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }

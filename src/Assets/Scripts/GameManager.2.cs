@@ -315,8 +315,9 @@ public partial class GameManager : MonoBehaviour
 						}
 				
 				
-						if (playerTournamentRoundIndex < 2) {
+						if (playerTournamentRoundIndex <= 2)
 							setGroupTablePoints ();
+						if (playerTournamentRoundIndex < 2) {
 							updateTournamentRoundIndex ();
 							setTournamentParameters ();
 							GameStates.SetCurrent_State_TO (GAME_STATE.GROUP_POINTS_TABLE);
@@ -384,6 +385,7 @@ public partial class GameManager : MonoBehaviour
 		PlayerPrefs.SetInt ("playerTournamentWinCount", playerTournamentWinCount);
 		playerTournamentRoundIndex = 3;
 		PlayerPrefs.SetInt ("playerTournamentRoundIndex", playerTournamentRoundIndex);
+		Store.SharedInstance.Lock (STORE.JUMP_TO_SEMIFINAL);
 	}
 	
 	private void Tournament_Lose_PopUp ()
@@ -516,7 +518,7 @@ public partial class GameManager : MonoBehaviour
 		
 		TournamentOppenentTeamIndex = GetTournamentOpponentTeam ((string)TEAMS [TournamentplayerTeamIndex]);
 		
-		PlayerPrefs.SetInt (DataPrefix + "GroundIndexSET", TourGroundIndex);
+		PlayerPrefs.SetInt (DataPrefix + "GroundIndex", TourGroundIndex);
 		
 		PlayerPrefs.SetInt ("TournamentOppenentTeamIndex", TournamentOppenentTeamIndex);
 	}

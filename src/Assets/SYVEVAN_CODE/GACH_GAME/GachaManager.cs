@@ -272,7 +272,7 @@ public class GachaManager: MonoBehaviour
 
             Debug.Log(PlayerPrefs.GetInt("TotalCoinsEarned") + " Gacha Result " + totalCoins);
 
-			PlayerPrefs.SetInt("TotalCoinsEarned",PlayerPrefs.GetInt("TotalCoinsEarned")+totalCoins);
+			PlayerPrefs.SetInt("TotalCoinsEarned",GameManager.SharedInstance.TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned")+totalCoins);
 			Application.LoadLevel("MainMenu");
             GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 		}

@@ -175,7 +175,7 @@ public partial class GameManager : MonoBehaviour
             {
                 int Coi = PlayerPrefs.GetInt("TotalCoinsEarned");
                 Coi = Coi - DeductCoins[currentIndex];
-                PlayerPrefs.SetInt("TotalCoinsEarned", Coi);
+                PlayerPrefs.SetInt("TotalCoinsEarned", TotalCoinsEarned = Coi);
                 PlayerPrefs.SetInt("totalBalls", purchasedBalls);
                 GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
                 isLoading = true;

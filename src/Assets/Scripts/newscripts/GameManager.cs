@@ -57,7 +57,7 @@ public partial class GameManager : MonoBehaviour
 
     public void updateTotalcoinsEarned(int coinsEarned)
     {
-        TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned") + coinsEarned;
+        TotalCoinsEarned += coinsEarned;
         PlayerPrefs.SetInt("TotalCoinsEarned", TotalCoinsEarned);
         if (InGamecontroller.SharedInstance != null)
         {
