@@ -269,7 +269,7 @@ public static partial class Scenes
 			for (int i = 0; i < 9; i++)
 			{
 				float angle = (set % 10) * 7f + i * 40f + 20f;
-				float radius = i % 3 == 0 ? 70f : (i % 3 == 1 ? 120f : 160f);
+				float radius = i % 3 == 0 ? 90f : (i % 3 == 1 ? 130f : 165f);
 				float x = radius * Mathf.Sin(angle * Mathf.Deg2Rad) * (set < 10 ? -1f : 1f);
 				Obj("Position" + (i + 1), V(x, 0f, radius * (float)Math.Cos(angle * Mathf.Deg2Rad)), null, fieldingSet.transform);
 			}
@@ -279,8 +279,10 @@ public static partial class Scenes
 		// The non-striker, the umpire, and the joystick the batsmen hold (unused but looked up).
 		GameObject runnerObject = Obj("Runner", runPositions[3].position);
 		Runner runner = runnerObject.AddComponent<Runner>();
-		runner.runMoveSpeed = 20f;
+		runner.runMoveSpeed = 30f;
 		Anim(runnerObject, null);
+		// the VAMPIRE_BATSMAN power switches the non-striker's collider and controller off (IGC enableStorePower)
+		runnerObject.AddComponent<CharacterController>();
 		runnerObject.SetActive(true);
 		GameObject umpireObject = Obj("Umpire", V(-3f, 0f, -36f));
 		umpireObject.AddComponent<Umpire>().animationClip = Clips("Umpire_", typeof(UMPIRE_DECISION), 12);
@@ -368,7 +370,7 @@ public static partial class Scenes
 		{
 			GameObject stadium = EngineLoop.NewAsset(ground);
 			stadium.tag = "Stadium";
-			Box("Ground", "Ground", V(0f, -2f, 0f), V(900f, 4f, 900f), false, stadium.transform);
+			Box("Ground", "Ground", V(0f, -2f, 0f), V(2000f, 4f, 2000f), false, stadium.transform);
 			for (int i = 0; i < 36; i++)
 				Box("StadiumBoundary", "StadiumBoundary", V(200f * Mathf.Sin(i * 10f * Mathf.Deg2Rad), 150f, 200f * (float)Math.Cos(i * 10f * Mathf.Deg2Rad)),
 					V(40f, 300f, 40f), true, stadium.transform);

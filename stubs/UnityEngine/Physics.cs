@@ -138,7 +138,7 @@ namespace UnityEngine
 		const float RollingFriction = 0.995f;
 
 		static Vector3 gravityValue = new Vector3(0f, -9.81f, 0f);
-		static HashSet<long> touching = new HashSet<long>();
+		static Dictionary<long, Collider[]> touching = new Dictionary<long, Collider[]>();
 		static Dictionary<Collider, Bounds> lastBounds = new Dictionary<Collider, Bounds>();
 		static Dictionary<Collider, int> ids = new Dictionary<Collider, int>();
 
@@ -197,34 +197,47 @@ namespace UnityEngine
 
 			List<Collider> cols = ActiveColliders();
 			Rigidbody[] bodies = new Rigidbody[cols.Count];
-			bool[] moved = new bool[cols.Count];
+			bool[] moving = new bool[cols.Count];
+			Bounds[] box = new Bounds[cols.Count];
+			List<int> movers = new List<int>();
 			Dictionary<Collider, Bounds> seen = new Dictionary<Collider, Bounds>();
+			Dictionary<Collider, int> index = new Dictionary<Collider, int>();
 			for (int i = 0; i < cols.Count; i++)
 			{
+				index[cols[i]] = i;
 				bodies[i] = cols[i].attachedRigidbody;
-				Bounds b = cols[i].bounds, old;
-				if (lastBounds.TryGetValue(cols[i], out old))
-					moved[i] = old.min != b.min || old.max != b.max;
+				Bounds b = box[i] = cols[i].bounds, old;
+				moving[i] = bodies[i] != null || (lastBounds.TryGetValue(cols[i], out old) && (old.min != b.min || old.max != b.max));
+				if (moving[i])
+					movers.Add(i);
 				seen[cols[i]] = b;
 			}
 			lastBounds = seen;
-			HashSet<long> now = new HashSet<long>();
-			for (int i = 0; i < cols.Count; i++)
+			// two colliders that both stand still keep touching (or not) as they were; only pairs with a mover are checked
+			Dictionary<long, Collider[]> now = new Dictionary<long, Collider[]>();
+			foreach (KeyValuePair<long, Collider[]> p in touching)
 			{
-				for (int j = i + 1; j < cols.Count; j++)
+				int ia, ib;
+				if (index.TryGetValue(p.Value[0], out ia) && index.TryGetValue(p.Value[1], out ib) && !moving[ia] && !moving[ib])
+					now[p.Key] = p.Value;
+			}
+			foreach (int m in movers)
+			{
+				for (int other = 0; other < cols.Count; other++)
 				{
+					if (other == m || (moving[other] && other < m))
+						continue;
+					int i = m < other ? m : other, j = m < other ? other : m;
 					Collider a = cols[i], b = cols[j];
 					if (bodies[i] != null && bodies[i] == bodies[j])
 						continue;
 					long key = Key(a, b);
-					bool was = touching.Contains(key);
-					if (bodies[i] == null && bodies[j] == null && !moved[i] && !moved[j] && !was)
-						continue;
+					bool was = touching.ContainsKey(key);
 					if (a.destroyed || b.destroyed || !a.enabledValue || !b.enabledValue)
 						continue;
 					Vector3 normal;
 					float depth;
-					if (!Overlap(a, b, out normal, out depth))
+					if (!Touch(box[i], box[j]) || !Overlap(a, b, out normal, out depth))
 					{
 						if (was && (a.isTrigger || b.isTrigger))
 						{
@@ -233,7 +246,7 @@ namespace UnityEngine
 						}
 						continue;
 					}
-					now.Add(key);
+					now[key] = new Collider[] { a, b };
 					if (a.isTrigger || b.isTrigger)
 					{
 						if (!was)
@@ -261,6 +274,12 @@ namespace UnityEngine
 				}
 			}
 			touching = now;
+		}
+
+		// whether two bounding boxes meet (a quick test before the exact one)
+		static bool Touch(Bounds a, Bounds b)
+		{
+			return a.max.x >= b.min.x && a.min.x <= b.max.x && a.max.y >= b.min.y && a.min.y <= b.max.y && a.max.z >= b.min.z && a.min.z <= b.max.z;
 		}
 
 		static long Key(Collider a, Collider b)

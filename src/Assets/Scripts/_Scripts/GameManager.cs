@@ -38,7 +38,7 @@ public partial class GameManager : MonoBehaviour
 		{
             DataPrefix = "Q";
             isPlayingTournament = false;
-            GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM);
+            GameStates.SetCurrent_State_TO(PlayerPrefs.GetInt(DataPrefix + "isShowGameSaveDataPopup") == 1 ? GAME_STATE.GAMEDATASAVE_POPUP : GAME_STATE.SELECT_TEAM);
             FlurryManager.SharedInstance.LogEvent("MM_QUICKMATCH");
 		}
 		gui.DrawTexture(259, 217, 213, 315, IMAGE_TYPE.FHC_TEX_MM_TOURNAMENT);
