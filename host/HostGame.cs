@@ -91,6 +91,7 @@ public class HostGame
 			case "restart": Restart(); break;
 			case "show": break;
 			case "tagged": return Tagged(w[1]) + Screen();
+			case "sound": return Sound() + Screen();
 			default: return "unknown command: " + w[0];
 			}
 		}
@@ -117,6 +118,8 @@ public class HostGame
 		sb.Append("[").Append(GameStates.currentState);
 		if (InGamecontroller.SharedInstance != null)
 			sb.Append(" / ").Append(InGamecontroller.SharedInstance.currentState);
+		if (InGamecontroller.SharedInstance != null && Umpire.SharedInstance != null && Umpire.SharedInstance.currentDecision != UMPIRE_DECISION.IDLE)
+			sb.Append(" / umpire signals ").Append(Umpire.SharedInstance.currentDecision);
 		sb.Append("]\n");
 		sb.Append(Scenes.GachaFace());
 		foreach (GuiItem item in EngineLoop.Drawn)
@@ -137,6 +140,17 @@ public class HostGame
 		StringBuilder sb = new StringBuilder();
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag))
 			sb.Append("tagged ").Append(tag).Append(": ").Append(go.name).Append('\n');
+		return sb.ToString();
+	}
+
+	// The time scale and the match's crowd sound (the only sound played on the match's controller), e.g. `sound` while paused.
+	public string Sound()
+	{
+		StringBuilder sb = new StringBuilder();
+		sb.Append("time scale ").Append(Time.timeScale.ToString(CultureInfo.InvariantCulture)).Append('\n');
+		AudioSource crowd = InGamecontroller.SharedInstance != null ? InGamecontroller.SharedInstance.GetComponent<AudioSource>() : null;
+		if (crowd != null)
+			sb.Append("crowd sound ").Append(crowd.isPlaying ? "playing" : "silent").Append('\n');
 		return sb.ToString();
 	}
 

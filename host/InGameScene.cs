@@ -133,7 +133,6 @@ public static partial class Scenes
 		cam.BowlerReturnBackCamera = Cam("BowlerReturnBackCamera", V(0f, 10f, -60f), cameras.transform, Clip("BowlerReturnBack"));
 		cam.ShotAccuracyCamera = Cam("ShotAccuracyCamera", V(20f, 10f, 25f), cameras.transform);
 		cam.NewEffectsParticleCamera = Cam("NewEffectsParticleCamera", V(0f, 10f, 0f), cameras.transform);
-		cam.EndCamera = Cam("EndCamera", V(0f, 50f, -200f), cameras.transform);
 		camera.SetActive(true);
 		cameras.SetActive(true);
 
@@ -158,8 +157,8 @@ public static partial class Scenes
 		// The zones the ball and the batsmen pass through.
 		Box("AccuracyZone", "AccuracyZone", V(0f, 10f, 8f), V(16f, 20f, 52f), true, pitch.transform);
 		Box("Fielder_DeadZone", "Fielder_DeadZone", V(0f, 30f, 1.5f), V(50f, 60f, 93f), true, pitch.transform);
-		Box("Wide - Off", "Wide", V(-6.5f, 3f, 28.5f), V(7f, 6f, 3f), true, pitch.transform);
-		Box("Wide - Leg", "Wide", V(6.5f, 3f, 28.5f), V(7f, 6f, 3f), true, pitch.transform);
+		Box("Wide - Off", "Wide", V(-6.25f, 3f, 28.5f), V(7.5f, 6f, 3f), true, pitch.transform);
+		Box("Wide - Leg", "Wide", V(6.25f, 3f, 28.5f), V(7.5f, 6f, 3f), true, pitch.transform);
 		GameObject creaseWK = Box("CreaseLine_WK", "CreaseLine_WK", V(0f, 3f, 25.9f), V(12f, 6f, 1f), true, pitch.transform);
 		GameObject creaseUmpire = Box("CreaseLine_Umpire", "CreaseLine_Umpire", V(0f, 3f, -25.9f), V(12f, 6f, 1f), true, pitch.transform);
 		foreach (float end in new float[] { 1f, -1f })
@@ -229,10 +228,7 @@ public static partial class Scenes
 		bowler.ballReleaseNormalizedTime = 0.6f;
 		bowler.FastBowlerPos = fastBowlerPos;
 		bowler.SpinBowlerPos = spinBowlerPos;
-		bowler.ReturnBackLeftPosition = fastBowlerPos;
-		bowler.ReturnBackRightPosition = fastBowlerPos;
 		bowler.ball = ballObject.transform;
-		bowler.BallToThrow = ballObject.transform;
 		bowlerObject.SetActive(true);
 		ballObject.SetActive(true);
 
@@ -312,7 +308,6 @@ public static partial class Scenes
 		game.stumps = stumps.transform;
 		game.ExitPosition = exit;
 		game.BatsManEnterPosition = enter;
-		game.RunnerEnterPosition = enter;
 		game.Ball_Trail = Obj("Ball_Trail", Vector3.zero, null, ballObject.transform);
 		game._newFireWorksEffect = Obj("FireWorks", V(0f, 50f, 0f), null, controller.transform);
 

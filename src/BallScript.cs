@@ -94,6 +94,7 @@ public class BallScript : MonoBehaviour
 	void FixedUpdate ()
 	{
 		if (useTranslate == 0) {
+			bowlingSpeed = BallIndicatorScript.SharedInstance.GetBowlingspeed ();
 			isBallGrounded = false;
 			isHitToBoundaryLine = false;
 			Vector3 bowlingVelocity;

@@ -354,7 +354,7 @@ public partial class GameManager : MonoBehaviour
 				gui.DrawTexture(740, 15 + i*65, 27, 20, IMAGE_TYPE.FHC_TEX_MM_COINS_ICONS);
 				gui.Label(710, -12 + i*65,200, 75, ""+StoreCoinsBuyValue[i], 32, Color.white, TextAnchor.MiddleCenter);
 				if (PlayerPrefs.GetInt(StoreProducts[i]) == 1){
-					gui.DrawTexture(644, -107 + i*65, 151, 56, IMAGE_TYPE.TEX_STORE_LOCK);
+					gui.DrawTexture(644, -47 + i*65, 151, 56, IMAGE_TYPE.TEX_STORE_LOCK);
 				}
 			}
         }

@@ -1,65 +1,178 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
-public class PowerUpExplore
+// Power-ups bought in the STORE and used in a quick match from the HUD during the run-up, and the achievements a match earns.
+public class PowerUpTests
 {
-	ITestOutputHelper o;
-	public PowerUpExplore(ITestOutputHelper o) { this.o = o; }
+	static InGamecontroller Game { get { return InGamecontroller.SharedInstance; } }
 
-	void Trace(HostGame game, int frames)
-	{
-		InGamecontroller igc = InGamecontroller.SharedInstance;
-		string last = "";
-		for (int i = 0; i < frames; i++)
-		{
-			game.Frames(1);
-			string now = igc.currentState + " " + Umpire.SharedInstance.currentDecision + " runs=" + igc.CurrentMatchRuns + " wk=" + igc.WicketCount + " spring=" + igc.use_Power_SpringBat + " vamp=" + igc.use_Power_VampireBatsMan + " fire=" + igc.use_Power_FireBall + " speed=" + igc.use_Power_SpeedBall + " bmad=" + igc.use_Power_BatMadUmpire + " wmad=" + igc.use_Power_BallMadUmpire;
-			if (now != last) { o.WriteLine("  @" + i + " " + now + " ball=" + BallScript.SharedInstance.transform.position); last = now; }
-			if (i % int.Parse(Environment.GetEnvironmentVariable("EVERY") ?? "5") == 0)
-			{
-				BallScript b = BallScript.SharedInstance;
-				o.WriteLine(i + " " + igc.currentState + " bat=" + BatsmanScript.SharedInstance.currentState + " ball=" + b.transform.position + " v=" + b.GetComponent<Rigidbody>().velocity
-					+ " spring=" + igc.use_Power_SpringBat + " vamp=" + igc.use_Power_VampireBatsMan + " fire=" + igc.use_Power_FireBall + " speed=" + igc.use_Power_SpeedBall + " runs=" + igc.CurrentMatchRuns + " umpire=" + Umpire.SharedInstance.currentDecision + " sel=" + igc.isSelectPowerUp);
-			}
-		}
-		foreach (var e in EngineLoop.Errors) o.WriteLine("ERR " + e.ToString());
-	}
+	static bool Shows(string texture) { return EngineLoop.Drawn.Exists(d => d.Texture == texture); }
 
-	[Fact]
-	public void Explore()
+	// a first start with these coins; the ball-by-ball chances are seeded so each run plays the same match
+	static HostGame Launch(int coins)
 	{
 		HostGame game = Play.Launch();
-		EngineLoop.Seed(int.Parse(Environment.GetEnvironmentVariable("SEED") ?? "1"));
-		string item = Environment.GetEnvironmentVariable("ITEM") ?? "SPRING_BAT";
-		string mode = Environment.GetEnvironmentVariable("MODE") ?? "bat";
-		PlayerPrefs.SetInt(GameManager.SharedInstance.StoreProducts[(int)Enum.Parse(typeof(STORE), item)], 1);
+		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
 		game.Restart();
+		EngineLoop.Seed(1);
+		return game;
+	}
+
+	// STORE, Buy on the given row (0 = first) of the batting or bowling tab, OK, back to the menu
+	static void Buy(HostGame game, bool bowling, int row)
+	{
+		game.Click(830, 300);
+		game.Click(bowling ? 430 : 190, 215);
+		game.Click(790, 280 + 65 * row);
+		game.Click(490, 390);
+		game.Back();
+	}
+
+	// QUICK MATCH with one set-up click (BOWL or SWIPE), Next through the screens to the first ball
+	static void ToFirstBall(HostGame game, float x, float y)
+	{
 		game.Click(100, 300);
-		if (mode == "bowl") game.Click(445, 500);
-		if (Environment.GetEnvironmentVariable("SWIPE") != null) game.Click(824, 506);
+		game.Click(x, y);
 		game.Click(930, 610);
-		for (int i = 0; i < 40 && InGamecontroller.SharedInstance?.currentState != INGAME_STATES.SHOW_PITCH; i++)
+		WaitForBall(game);
+	}
+
+	static void WaitForBall(HostGame game)
+	{
+		for (int i = 0; i < 60 && !(GameStates.currentState == GAME_STATE.INGAME && Game.currentState == INGAME_STATES.SHOW_PITCH); i++)
 		{
 			game.Click(930, 610);
 			game.Wait(0.5f);
 		}
-		o.WriteLine(game.Screen());
-		game.Wait(1);
-		game.Click(899, 358);
-		if (mode == "bowl") { game.Click(400, 400); game.Click(400, 400); game.Click(400, 400); }
-		o.WriteLine(game.Screen());
-		for (int i = 0; i < 20 && InGamecontroller.SharedInstance.currentState != INGAME_STATES.START_BOWLING; i++) game.Frames(1);
+		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
+	}
+
+	// Bowls short and wide of off stump (the batsman leaves it), pressing the HUD power-up in the run-up if asked, until the ball is over
+	static void BowlWide(HostGame game, bool power)
+	{
+		game.Wait(0.5f);
+		game.Click(480, 400);
+		game.Swipe(400, 300, 20, 560);
+		game.Click(400, 400);
+		BallIndicatorScript meter = BallIndicatorScript.SharedInstance;
+		for (int i = 0; i < 100 && (meter.indicatorCurrentValue < 0.4f || meter.indicatorCurrentValue > 0.8f); i++)
+			game.Frames(1);
+		game.Click(400, 400);
+		game.Click(400, 400);
+		Assert.Equal(INGAME_STATES.START_BOWLING, Game.currentState);
+		if (power)
+			game.Click(927, 123);
+		for (int i = 0; i < 600 && Game.currentState != INGAME_STATES.SHOW_PITCH && Umpire.SharedInstance.currentDecision != UMPIRE_DECISION.OUT; i++)
+			game.Frames(1);
+	}
+
+	[Fact]
+	public void TheSureshotWicketRowUnlocksTheFireBallWhichTakesTheWicketOfTheBallItIsPressedForAndIsUsedUp()
+	{
+		HostGame game = Launch(3000);
+		game.Click(830, 300);
+		game.Click(430, 215);
+		Assert.Equal("SURESHOT WICKET", EngineLoop.Drawn.Find(d => d.Kind == "label" && d.Rect.y == 254).Text);
+		game.Back();
+		Buy(game, true, 0);
+		Buy(game, false, 0);
+		ToFirstBall(game, 462, 507);
+		Assert.True(Shows("BTN_FIRE_BALL_NORMAL"));
+		Assert.False(Shows("BTN_SPRING_BAT_NORMAL"));
 		game.Click(927, 123);
-		o.WriteLine(game.Screen());
-		if (Environment.GetEnvironmentVariable("LOFT") != null) { for (int i = 0; i < 60 && !EngineLoop.Drawn.Exists(d => d.Texture == "FHC_BTN_INGAME_HUD_LOFT_NORMAL"); i++) game.Frames(1); game.Click(899, 349); }
-		for (int i = 0; i < 200 && BallScript.SharedInstance.transform.position.z < float.Parse(Environment.GetEnvironmentVariable("SWIPEZ") ?? "0"); i++) game.Frames(1);
-		if (Environment.GetEnvironmentVariable("LOFT") != null) o.WriteLine("loft " + InGamecontroller.SharedInstance.isLaftShot);
-		o.WriteLine("swipe at z " + BallScript.SharedInstance.transform.position.z);
-		string sw = Environment.GetEnvironmentVariable("SWIPE");
-		if (sw != null) { var p = Array.ConvertAll(sw.Split(','), float.Parse); game.Swipe(p[0], p[1], p[2], p[3]); }
-		Trace(game, 400);
-		o.WriteLine(game.Screen());
+		BowlWide(game, false);
+		Assert.Equal(0, Game.WicketCount);
+		Assert.True(Shows("BTN_FIRE_BALL_NORMAL"));
+		BowlWide(game, true);
+		Assert.Equal(1, Game.WicketCount);
+		Assert.False(Shows("BTN_FIRE_BALL_NORMAL"));
+		Assert.False(Store.SharedInstance.isUnLock(STORE.FIRE_BALL));
+		Assert.True(Store.SharedInstance.isUnLock(STORE.SPRING_BAT));
+	}
+
+	[Fact]
+	public void ALoftedShotWithTheVampireBatsmanGoesForSixAndABowlingPowerUpIsNotOfferedWhileBatting()
+	{
+		HostGame game = Launch(5000);
+		Buy(game, false, 1);
+		Buy(game, true, 0);
+		ToFirstBall(game, 824, 506);
+		Assert.True(Shows("BTN_VAMPIRE_BATSMAN_NORMAL"));
+		Assert.False(Shows("BTN_FIRE_BALL_NORMAL"));
+		game.Click(480, 400);
+		for (int i = 0; i < 20 && Game.currentState != INGAME_STATES.START_BOWLING; i++)
+			game.Frames(1);
+		game.Click(927, 123);
+		Assert.True(Game.use_Power_VampireBatsMan);
+		for (int i = 0; i < 60 && !Shows("FHC_BTN_INGAME_HUD_LOFT_NORMAL"); i++)
+			game.Frames(1);
+		game.Click(899, 349);
+		for (int i = 0; i < 200 && BallScript.SharedInstance.transform.position.z < -10f; i++)
+			game.Frames(1);
+		game.Swipe(480, 200, 480, 400);
+		for (int i = 0; i < 600 && Game.currentState != INGAME_STATES.SHOW_PITCH; i++)
+			game.Frames(1);
+		Assert.Equal(6, Game.CurrentMatchRuns);
+		Assert.False(Game.use_Power_VampireBatsMan);
+		Assert.False(Shows("BTN_VAMPIRE_BATSMAN_NORMAL"));
+		Assert.Empty(Store.SharedInstance.StoreBattingUnLockList);
+	}
+
+	// The titles of an ACHIEVEMENTS tab in their order, scrolled through from the top, each with whether its row shows as unlocked
+	static List<KeyValuePair<string, bool>> Tab(HostGame game, float x)
+	{
+		game.Click(x, 215);
+		List<KeyValuePair<string, bool>> rows = new List<KeyValuePair<string, bool>>();
+		for (int swipe = 0; swipe < 200 && rows.Count < 13; swipe++)
+		{
+			foreach (GuiItem title in EngineLoop.Drawn.FindAll(d => d.Kind == "label" && d.Rect.x == 220))
+			{
+				bool unlocked = EngineLoop.Drawn.Exists(d => d.Texture == "FHC_TEX_ACHIEVEMENT_UNLOCK" && d.Rect.y == title.Rect.y + 10);
+				bool locked = EngineLoop.Drawn.Exists(d => d.Texture == "FHC_TEX_LOCK" && d.Rect.y == title.Rect.y + 20);
+				if ((unlocked || locked) && !rows.Exists(r => r.Key == title.Text.Trim()))
+					rows.Add(new KeyValuePair<string, bool>(title.Text.Trim(), unlocked));
+			}
+			game.Swipe(480, 450, 480, 360);
+		}
+		return rows;
+	}
+
+	static void AssertAchievementsScreen(HostGame game)
+	{
+		game.Click(911, 41);
+		game.Click(340, 455);
+		Assert.Equal(GAME_STATE.ACHIEVEMENTS, GameStates.currentState);
+		string[] names = GameManager.SharedInstance.AchievementIcons;
+		List<KeyValuePair<string, bool>> rows = Tab(game, 430);
+		rows.AddRange(Tab(game, 190));
+		Assert.Equal(26, rows.Count);
+		for (int i = 0; i < 26; i++)
+		{
+			Assert.Equal(names[(i + 13) % 26], rows[i].Key);
+			Assert.Equal(names[(i + 13) % 26] == "MAIDEN OVER", rows[i].Value);
+		}
+	}
+
+	[Fact]
+	public void AMaidenOverUnlocksMaidenOverOnTheAchievementsScreenAmongAllTwentySixAlsoAfterARestart()
+	{
+		HostGame game = Launch(0);
+		ToFirstBall(game, 462, 507);
+		for (int ball = 0; ball < 5; ball++)
+			BowlWide(game, false);
+		Assert.False(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.RAISE_TO_BALL));
+		BowlWide(game, false);
+		Assert.Equal(0, Game.CurrentMatchRuns);
+		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.RAISE_TO_BALL));
+		WaitForBall(game);
+		Assert.NotNull(game.Label(" ACHIEVEMENT UNLOCKED : Bowl a maiden"));
+		AssertAchievementsScreen(game);
+		game.Restart();
+		game.Click(100, 300);
+		game.Click(592, 420);
+		game.Click(930, 610);
+		WaitForBall(game);
+		AssertAchievementsScreen(game);
 	}
 }

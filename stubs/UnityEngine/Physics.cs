@@ -185,7 +185,8 @@ namespace UnityEngine
 					continue;
 				if (rb.isKinematic)
 				{
-					rb.pendingVelocity = rb.pendingAcceleration = Vector3.zero;
+					// a kinematic body is moved only by its transform and keeps no velocity of its own
+					rb.velocity = rb.pendingVelocity = rb.pendingAcceleration = Vector3.zero;
 					continue;
 				}
 				rb.velocity += rb.pendingVelocity + rb.pendingAcceleration * dt;

@@ -556,8 +556,8 @@ public partial class GameManager : MonoBehaviour
         
         isBackview = cameraCount == 0 ? false : true;
         controlCount = PlayerPrefs.GetInt("controlCount");
-        soundCount = PlayerPrefs.GetInt("soundON") == 0 ? 1 : 0;
-        commentraryCount = PlayerPrefs.GetInt("commentaryON") == 0 ? 1 : 0;
+        soundCount = PlayerPrefs.GetInt("soundON") == 1 ? 1 : 0;
+        commentraryCount = PlayerPrefs.GetInt("commentaryON") == 1 ? 1 : 0;
         Bat0 = PlayerPrefs.GetString("Bat0");
         Bat1 = PlayerPrefs.GetString("Bat1");
         Bat2 = PlayerPrefs.GetString("Bat2");
@@ -581,6 +581,7 @@ public partial class GameManager : MonoBehaviour
         isPlayingTournament =  PlayerPrefs.GetInt("isPlayingTournamentSET") == 0  || !DataPrefix.Equals("T") ? false : true;
         playerTeamIndex = PlayerPrefs.GetInt(DataPrefix + "playerTeamIndexSET");
         opponentTeamIndex = PlayerPrefs.GetInt(DataPrefix + "opponentTeamIndexSET");
+        GroundIndex = PlayerPrefs.GetInt(DataPrefix + "GroundIndexSET");
         PlayerTeam = GetTeamInfo(playerTeamIndex);
         OpponentTeam = GetTeamInfo(opponentTeamIndex);
 
@@ -726,6 +727,8 @@ public partial class GameManager : MonoBehaviour
             PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
             IngameFlag = false;
             GameStates.SetCurrent_State_TO(isPlayingTournament ? GAME_STATE.SELECT_TEAM_TOUR : GAME_STATE.SELECT_TEAM);
+            //the popup stood in for the menu: Back on the next screen returns to the menu
+            GameStates.previousState = GAME_STATE.MAIN_MENU;
         }
         gui.Label(565, 395, 50, 50, "NO", 30, Color.white, TextAnchor.MiddleCenter);
     }

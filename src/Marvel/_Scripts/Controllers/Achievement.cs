@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//The 26 achievements: unlocked for good in PlayerPrefs under GameManager.AchievementIcons (what the ACHIEVEMENTS screen reads); a new one shows a plate in the match for a few seconds
+//The 26 achievements: unlocked for good in PlayerPrefs under GameManager.AchievementIcons (what the ACHIEVEMENTS screen reads); a new one shows a plate in the match for a few seconds once play is back on screen
 public class Achievement : MonoBehaviour
 {
 	const float ShowTime = 3f;
@@ -36,12 +36,16 @@ public class Achievement : MonoBehaviour
 		PlayerPrefs.SetInt(GameManager.SharedInstance.AchievementIcons[(int)achievement], 1);
 		currentAchievement = achievement;
 		showAchievement = true;
-		showStartTime = Time.time;
+		showStartTime = -1f;
 	}
 
-	//the plate of the achievement just earned, in the look of the ACHIEVEMENTS screen's rows
+	//the plate of the achievement just earned, in the look of the ACHIEVEMENTS screen's rows, for a few seconds from when the match shows it
 	public void AchievementsGUI()
 	{
+		if (showStartTime < 0f)
+		{
+			showStartTime = Time.time;
+		}
 		int i = (int)currentAchievement;
 		gui.BeginGroup(141, 50, 678, 83);
 		gui.DrawTexture(0, 0, 678, 83, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);

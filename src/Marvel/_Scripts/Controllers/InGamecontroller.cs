@@ -426,7 +426,7 @@ public class InGamecontroller : MonoBehaviour
 			{
 				BallsTypeList.Add((BALL_TYPE)PlayerPrefs.GetInt(DataPrefix2+"BallsTypeList.ToString()"+i));
 			}
-			setCurrentInGameStateTo(GameManager.SharedInstance.isFunMode? INGAME_STATES.SET_FUN_MODE : INGAME_STATES.SHOW_PITCH);
+			setCurrentInGameStateTo(GameManager.SharedInstance.isFunMode? INGAME_STATES.SET_FUN_MODE : INGAME_STATES.SAVEDATA_GAMEMODE);
 		}
 		else
 		{
@@ -1182,12 +1182,14 @@ public class InGamecontroller : MonoBehaviour
 		if(!MatchEnd)
 		{
 			MatchEnd = true;
+			PlayerPrefs.SetInt(DataPrefix+"isShowGameSaveDataPopup",0);
+			GameManager.SharedInstance.IngameFlag = false;
 			if(isPlayerBatting && CurrentMatchRuns >= TargetRuns && NoOfOversDone <= TotalOversToPlay && WicketCount <= 10)
 			{
 				isPlayerTeamWin = true;
 				calculateCoinsEarned();
 			}
-			if(!isPlayerBatting && CurrentMatchRuns < TargetRuns)
+			if(!isPlayerBatting && CurrentMatchRuns < TargetRuns - 1)
 			{
 				if(NoOfOversDone == TotalOversToPlay || WicketCount >= 10)
 				{

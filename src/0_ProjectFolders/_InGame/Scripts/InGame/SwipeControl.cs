@@ -94,7 +94,7 @@ public class SwipeControl {
 			return (BATSMAN_STATES)(int)(deg/shotAngleConstant);
 		}else{
 			deg = ClampAngle(deg+180,0,360);
-			return (BATSMAN_STATES)(int)(14-(deg/shotAngleConstant)-1);
+			return (BATSMAN_STATES)(int)Mathf.Clamp(14-(deg/shotAngleConstant)-1,0,13);
 		}
 	}
 	

@@ -23,12 +23,12 @@ public partial class GameManager : MonoBehaviour {
 	}
 	void StoreBowling_Details ()
 	{
-		gui.DrawTexture(95f,253f , 60, 60, IMAGE_TYPE.FHC_TEX_STORE_BOWLING_SUPERFAST_BALL);
-		gui.Label(172f,254f , 320, 30, "EXPRESS BALL", 28, newGameFontColor,TextAnchor.UpperLeft);
-		gui.Label(173f, 282, 320, 30, "BOWL AT LIGHTING SPEED", 20,Color.white,TextAnchor.UpperLeft);
-		gui.DrawTexture(95f,319f , 60, 60, IMAGE_TYPE.FHC_TEX_STORE_BOWLING_FIRE_BALL);
-		gui.Label(172f,319f , 320, 30, "SURESHOT WICKET", 28, newGameFontColor,TextAnchor.UpperLeft);
-		gui.Label(173f,347 , 320, 30, "ALWAYS GET A WICKET", 20,Color.white,TextAnchor.UpperLeft);
+		gui.DrawTexture(95f,319f , 60, 60, IMAGE_TYPE.FHC_TEX_STORE_BOWLING_SUPERFAST_BALL);
+		gui.Label(172f,319f , 320, 30, "EXPRESS BALL", 28, newGameFontColor,TextAnchor.UpperLeft);
+		gui.Label(173f, 347, 320, 30, "BOWL AT LIGHTING SPEED", 20,Color.white,TextAnchor.UpperLeft);
+		gui.DrawTexture(95f,253f , 60, 60, IMAGE_TYPE.FHC_TEX_STORE_BOWLING_FIRE_BALL);
+		gui.Label(172f,254f , 320, 30, "SURESHOT WICKET", 28, newGameFontColor,TextAnchor.UpperLeft);
+		gui.Label(173f,282 , 320, 30, "ALWAYS GET A WICKET", 20,Color.white,TextAnchor.UpperLeft);
 		gui.DrawTexture(95f,384f , 60, 60, IMAGE_TYPE.FHC_TEX_STORE_BOWLING_CRAZY_UMPIRE);
 		gui.Label(172f,384f , 320, 30, "CRAZY UMPIRE", 28, newGameFontColor,TextAnchor.UpperLeft);
 		gui.Label(173f, 412, 320, 30, "DECISION IN BOWLER's FAVOUR", 20,Color.white,TextAnchor.UpperLeft);
