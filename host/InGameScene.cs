@@ -293,6 +293,7 @@ public static partial class Scenes
 		InGamecontroller game = controller.AddComponent<InGamecontroller>();
 		BallIndicatorScript indicator = controller.AddComponent<BallIndicatorScript>();
 		indicator.BallLengthTypes = lengths;
+		indicator.BallCursorTrans = cursor.transform;
 		indicator.bowlingMaxSpeed = 100;
 		indicator.bowlingMinSpeed = 60;
 		controller.AddComponent<Banners>();
