@@ -70,7 +70,7 @@ public static partial class Scenes
 
 		GameObject sound = Make("BGSound");
 		AudioSource source = sound.AddComponent<AudioSource>();
-		source.clip = new AudioClip("GACHA_BG_LOOP", 30f);
+		source.clip = new AudioClip("GACHA_BG_LOOP");
 		source.loop = true;
 		sound.AddComponent<GachaSoundManager>();
 		sound.SetActive(true);

@@ -7,18 +7,15 @@ using UnityEngine;
 // at the engine stand-in's fixed step, feeds taps, swipes and keys, and prints what the screen shows.
 public class HostGame
 {
-	public string PrefsPath;
-
 	public HostGame(string prefsPath)
 	{
-		PrefsPath = prefsPath;
+		EngineLoop.PrefsPath = prefsPath;
 		Start();
 	}
 
 	// Launches the game as a player would: the MainMenu scene, with GameManager on it.
 	public void Start()
 	{
-		EngineLoop.PrefsPath = PrefsPath;
 		EngineLoop.Reset();
 		EngineLoop.SceneBuilder = Scenes.Build;
 		Scenes.Build("MainMenu");
@@ -72,6 +69,13 @@ public class HostGame
 		Frames(2);
 	}
 
+	// Moves the game's clock (UnbiasedTime) forward by the given hours, e.g. to run out the daily bonus timer.
+	public void Clock(double hours)
+	{
+		UnbiasedTime.Instance.Offset += TimeSpan.FromHours(hours);
+		Frames(1);
+	}
+
 	// One command of the host's input; answers what the screen shows after it, or an error line.
 	public string Run(string line)
 	{
@@ -87,7 +91,7 @@ public class HostGame
 			case "wait": Wait(F(w[1])); break;
 			case "frames": Frames(int.Parse(w[1])); break;
 			case "back": Back(); break;
-			case "clock": UnbiasedTime.Instance.Offset += TimeSpan.FromHours(F(w[1])); Frames(1); break;
+			case "clock": Clock(F(w[1])); break;
 			case "restart": Restart(); break;
 			case "show": break;
 			case "tagged": return Tagged(w[1]) + Screen();
@@ -117,9 +121,11 @@ public class HostGame
 		StringBuilder sb = new StringBuilder();
 		sb.Append("[").Append(GameStates.currentState);
 		if (InGamecontroller.SharedInstance != null)
+		{
 			sb.Append(" / ").Append(InGamecontroller.SharedInstance.currentState);
-		if (InGamecontroller.SharedInstance != null && Umpire.SharedInstance != null && Umpire.SharedInstance.currentDecision != UMPIRE_DECISION.IDLE)
-			sb.Append(" / umpire signals ").Append(Umpire.SharedInstance.currentDecision);
+			if (Umpire.SharedInstance != null && Umpire.SharedInstance.currentDecision != UMPIRE_DECISION.IDLE)
+				sb.Append(" / umpire signals ").Append(Umpire.SharedInstance.currentDecision);
+		}
 		sb.Append("]\n");
 		sb.Append(Scenes.GachaFace());
 		foreach (GuiItem item in EngineLoop.Drawn)

@@ -288,7 +288,7 @@ public static partial class Scenes
 		UMJDemo_Joystick joystick = joystickObject.AddComponent<UMJDemo_Joystick>();
 		joystickObject.SetActive(true);
 
-		// The controller, with the HUD's helpers beside it.
+		// The controller, with the HUD's components beside it.
 		GameObject controller = Obj("InGameController", Vector3.zero);
 		InGamecontroller game = controller.AddComponent<InGamecontroller>();
 		BallIndicatorScript indicator = controller.AddComponent<BallIndicatorScript>();

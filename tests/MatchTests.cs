@@ -1,11 +1,11 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Quick matches played through the host's InGame scene from the main menu, as a player would.
 public class MatchTests
 {
-	static InGamecontroller Game { get { return InGamecontroller.SharedInstance; } }
 	static BatsmanScript Striker { get { return BatsmanScript.SharedInstance; } }
 
 	// Set-up screen choices (x, y of each click): modes, overs, controls.
@@ -22,8 +22,6 @@ public class MatchTests
 		game.Click(905, 610);
 		return game;
 	}
-
-	static bool Shows(string texture) { return EngineLoop.Drawn.Exists(d => d.Texture == texture); }
 
 	// Answers each screen as a plain player would until `done` (at most 30000 steps): Next on the target, select and
 	// innings screens (openers and bowlers as offered, the first batsman still in after a wicket), BAT on winning the toss,

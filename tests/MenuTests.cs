@@ -3,20 +3,12 @@ using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The start and the main menu's own screens, driven through the host as a player would.
 public class MenuTests
 {
 	const float ClaimX = 699, ClaimY = 412;
-
-	// the text of the label drawn at this place, or null
-	static string LabelAt(float x, float y)
-	{
-		foreach (GuiItem item in EngineLoop.Drawn)
-			if (item.Kind == "label" && item.Rect.x == x && item.Rect.y == y)
-				return item.Text;
-		return null;
-	}
 
 	static float TextureX(string name, int nth = 0)
 	{
@@ -33,12 +25,6 @@ public class MenuTests
 			if (item.Kind == "label" && item.Text == "TODAY")
 				return item.Rect.x;
 		return float.NaN;
-	}
-
-	static void MoveClock(HostGame game, double hours)
-	{
-		UnbiasedTime.Instance.Offset += TimeSpan.FromHours(hours);
-		game.Frames(1);
 	}
 
 	// runs the test against the stand-in app-status server on a free port of this machine
@@ -102,67 +88,46 @@ public class MenuTests
 	public void DailyBonusClaimAddsTheDaysCoinsAndTheNextDayComesAfterTheTimer()
 	{
 		HostGame game = Play.Launch();
-		try
-		{
-			MoveClock(game, 25);
-			Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
-			Assert.Equal(145, TodayX());
-			game.Click(ClaimX, ClaimY);
-			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-			Assert.Equal("2200", LabelAt(228, 5));
+		game.Clock(25);
+		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
+		Assert.Equal(145, TodayX());
+		game.Click(ClaimX, ClaimY);
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.Equal("2200", LabelAt(228, 5));
 
-			game.Restart();
-			MoveClock(game, 23);
-			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-			MoveClock(game, 2);
-			Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
-			Assert.Equal(240, TodayX());
-			game.Click(ClaimX, ClaimY);
-			Assert.Equal("2600", LabelAt(228, 5));
-		}
-		finally
-		{
-			UnbiasedTime.Instance.Offset = TimeSpan.Zero;
-		}
+		game.Restart();
+		game.Clock(23);
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		game.Clock(2);
+		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
+		Assert.Equal(240, TodayX());
+		game.Click(ClaimX, ClaimY);
+		Assert.Equal("2600", LabelAt(228, 5));
 	}
 
 	[Fact]
 	public void DailyBonusAfterDaySevenStartsAgainAtDayOne()
 	{
 		HostGame game = Play.Launch();
-		try
-		{
-			PlayerPrefs.SetInt("TempCurrentDate", 5);
-			PlayerPrefs.SetInt("BonusClaimed", 1);
-			MoveClock(game, 25);
-			Assert.Equal(715, TodayX());
-			game.Click(ClaimX, ClaimY);
-			Assert.Equal("3400", LabelAt(228, 5));
-			MoveClock(game, 25);
-			Assert.Equal(145, TodayX());
-		}
-		finally
-		{
-			UnbiasedTime.Instance.Offset = TimeSpan.Zero;
-		}
+		PlayerPrefs.SetInt("TempCurrentDate", 5);
+		PlayerPrefs.SetInt("BonusClaimed", 1);
+		game.Clock(25);
+		Assert.Equal(715, TodayX());
+		game.Click(ClaimX, ClaimY);
+		Assert.Equal("3400", LabelAt(228, 5));
+		game.Clock(25);
+		Assert.Equal(145, TodayX());
 	}
 
 	[Fact]
 	public void DailyBonusMissedForMoreThanADayStartsAgainAtDayOne()
 	{
 		HostGame game = Play.Launch();
-		try
-		{
-			PlayerPrefs.SetInt("TempCurrentDate", 3);
-			PlayerPrefs.SetInt("BonusClaimed", 1);
-			MoveClock(game, 49);
-			Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
-			Assert.Equal(145, TodayX());
-		}
-		finally
-		{
-			UnbiasedTime.Instance.Offset = TimeSpan.Zero;
-		}
+		PlayerPrefs.SetInt("TempCurrentDate", 3);
+		PlayerPrefs.SetInt("BonusClaimed", 1);
+		game.Clock(49);
+		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
+		Assert.Equal(145, TodayX());
 	}
 
 	[Fact]

@@ -1,11 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The pause menu of a quick match, quitting to the main menu and resuming the saved match, through the host's InGame scene.
 public class PauseTests
 {
-	static InGamecontroller Game { get { return InGamecontroller.SharedInstance; } }
-
 	// Pause button, close button and the pause menu's entries (x, y of each click).
 	static readonly float[] PauseButton = { 915, 30 }, Close = { 800, 140 }, ScoreboardEntry = { 340, 277 }, SettingsEntry = { 96, 29 },
 		HelpEntry = { 632, 276 }, AchievementsEntry = { 340, 455 }, StoreEntry = { 632, 367 }, LeaderboardEntry = { 340, 368 },
@@ -33,7 +32,7 @@ public class PauseTests
 	{
 		for (int i = 0; i < 60 && !(GameStates.currentState == GAME_STATE.INGAME && Game.currentState == INGAME_STATES.SHOW_PITCH); i++)
 		{
-			if (EngineLoop.Drawn.Exists(d => d.Texture == "FHC_BTN_COMMON_NEXT_NORMAL"))
+			if (Shows("FHC_BTN_COMMON_NEXT_NORMAL"))
 				game.Click(930, 610);
 			game.Wait(0.5f);
 		}
@@ -54,12 +53,6 @@ public class PauseTests
 	static string HudOvers() { return LabelAt(-121, 547); }
 	static string HudStriker() { return LabelAt(13, 604); }
 	static string HudBowler() { return LabelAt(472, 604); }
-
-	static string LabelAt(float x, float y)
-	{
-		GuiItem item = EngineLoop.Drawn.Find(d => d.Kind == "label" && d.Rect.x == x && d.Rect.y == y);
-		return item == null ? null : item.Text;
-	}
 
 	static void QuitToMenu(HostGame game)
 	{
@@ -170,29 +163,43 @@ public class PauseTests
 		Assert.Equal(new[] { "" + striker.BatsmanRuns, "" + striker.BallsPlayed }, new[] { saved[2], saved[7] });
 	}
 
+	// Resuming also keeps the ground and the sound and commentary settings (they came back inverted), also on a second resume.
 	[Fact]
-	public void ResumeAfterRestartRestoresTheMatchAndPlaysOn()
+	public void ResumeAfterRestartRestoresTheMatchItsGroundAndSettingsAndPlaysOn()
 	{
-		HostGame game = StartBowling();
+		HostGame game = StartBowling(groundClicks: 1);
+		string ground = game.Tagged("Stadium");
 		Deliver(game);
 		WaitForBall(game);
 		string score = HudScore(), overs = HudOvers(), striker = HudStriker(), bowler = HudBowler();
 		int goodBalls = BowlerScript.SharedInstance.BowlerObject.goodBallsThrown;
-		QuitToMenu(game);
-
-		game.Restart();
-		Click(game, QuickMatch);
-		Assert.Equal(GAME_STATE.GAMEDATASAVE_POPUP, GameStates.currentState);
-		Click(game, Yes);
-		game.Wait(1);
+		Resume(game);
 		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
 		Assert.Equal(new[] { score, overs, striker, bowler }, new[] { HudScore(), HudOvers(), HudStriker(), HudBowler() });
 		Assert.Equal(goodBalls, BowlerScript.SharedInstance.BowlerObject.goodBallsThrown);
+		Assert.Equal(ground, game.Tagged("Stadium"));
+		Assert.Equal(1, GameManager.SharedInstance.soundCount);
+		Assert.Equal(1, GameManager.SharedInstance.commentraryCount);
 		Assert.Empty(EngineLoop.Errors);
 
 		Deliver(game);
 		WaitForBall(game);
 		Assert.Equal(2, Game.BallsTypeList.Count);
+		Resume(game);
+		Assert.Equal(ground, game.Tagged("Stadium"));
+		Assert.Equal(1, GameManager.SharedInstance.soundCount);
+		Assert.Equal(1, GameManager.SharedInstance.commentraryCount);
+	}
+
+	// Main menu from the pause menu, a restart, QUICK MATCH and yes to the resume offer.
+	static void Resume(HostGame game)
+	{
+		QuitToMenu(game);
+		game.Restart();
+		Click(game, QuickMatch);
+		Assert.Equal(GAME_STATE.GAMEDATASAVE_POPUP, GameStates.currentState);
+		Click(game, Yes);
+		game.Wait(1);
 	}
 
 	[Fact]
@@ -222,24 +229,5 @@ public class PauseTests
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		Click(game, QuickMatch);
 		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
-	}
-
-	// Resuming keeps the sound and commentary settings (they came back inverted) and the ground, also on a second resume.
-	[Fact]
-	public void ResumedSettingsAndGroundStayAsTheyWere()
-	{
-		HostGame game = StartBowling(groundClicks: 1);
-		string ground = game.Tagged("Stadium");
-		for (int resume = 0; resume < 2; resume++)
-		{
-			QuitToMenu(game);
-			game.Restart();
-			Click(game, QuickMatch);
-			Click(game, Yes);
-			game.Wait(1);
-			Assert.Equal(ground, game.Tagged("Stadium"));
-		}
-		Assert.Equal(1, GameManager.SharedInstance.soundCount);
-		Assert.Equal(1, GameManager.SharedInstance.commentraryCount);
 	}
 }

@@ -1,24 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Power-ups bought in the STORE and used in a quick match from the HUD during the run-up, and the achievements a match earns.
 public class PowerUpTests
 {
-	static InGamecontroller Game { get { return InGamecontroller.SharedInstance; } }
-
-	static bool Shows(string texture) { return EngineLoop.Drawn.Exists(d => d.Texture == texture); }
-
-	// a first start with these coins; the ball-by-ball chances are seeded so each run plays the same match
-	static HostGame Launch(int coins)
-	{
-		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
-		game.Restart();
-		EngineLoop.Seed(1);
-		return game;
-	}
-
+	// Each test seeds the ball-by-ball chances after the launch, so each run plays the same match.
 	// STORE, Buy on the given row (0 = first) of the batting or bowling tab, OK, back to the menu
 	static void Buy(HostGame game, bool bowling, int row)
 	{
@@ -71,6 +59,7 @@ public class PowerUpTests
 	public void TheSureshotWicketRowUnlocksTheFireBallWhichTakesTheWicketOfTheBallItIsPressedForAndIsUsedUp()
 	{
 		HostGame game = Launch(3000);
+		EngineLoop.Seed(1);
 		game.Click(830, 300);
 		game.Click(430, 215);
 		Assert.Equal("SURESHOT WICKET", EngineLoop.Drawn.Find(d => d.Kind == "label" && d.Rect.y == 254).Text);
@@ -95,6 +84,7 @@ public class PowerUpTests
 	public void ALoftedShotWithTheVampireBatsmanGoesForSixAndABowlingPowerUpIsNotOfferedWhileBatting()
 	{
 		HostGame game = Launch(5000);
+		EngineLoop.Seed(1);
 		Buy(game, false, 1);
 		Buy(game, true, 0);
 		ToFirstBall(game, 824, 506);
@@ -158,6 +148,7 @@ public class PowerUpTests
 	public void AMaidenOverUnlocksMaidenOverOnTheAchievementsScreenAmongAllTwentySixAlsoAfterARestart()
 	{
 		HostGame game = Launch(0);
+		EngineLoop.Seed(1);
 		ToFirstBall(game, 462, 507);
 		for (int ball = 0; ball < 5; ball++)
 			BowlWide(game, false);

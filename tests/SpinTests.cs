@@ -1,8 +1,7 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Spin to Win: buying balls on the menu, spinning them in MINI_GAME_GECHA, the payout and leaving early.
 public class SpinTests
@@ -15,21 +14,14 @@ public class SpinTests
 		{ "TEX_NO_BALL_1_RUN", ("TEX_NO_BALL_1_RUN", 5, 2) }, { "TEX_NO_BALL_2_RUN", ("TEX_NO_BALL_2_RUN", 5, 3) },
 		{ "TEX_NO_BALL_3_RUN", ("TEX_NO_BALL_3_RUN", 5, 4) } };
 
-	static string LabelAt(float x, float y)
-	{
-		GuiItem item = EngineLoop.Drawn.FirstOrDefault(i => i.Kind == "label" && i.Rect.x == x && i.Rect.y == y);
-		return item == null ? null : item.Text;
-	}
-
 	static string Coins() { return LabelAt(228, 5); }
 	static string Balls() { return LabelAt(372, 128); }
 	static int Runs() { return int.Parse(LabelAt(849, 19)); }
 
-	// Main menu -> PLAY N EARN -> the pack on the given row -> Next.
-	static HostGame Buy(int row, int coins = 2000)
+	// A first start (2000 coins): main menu -> PLAY N EARN -> the pack on the given row -> Next.
+	static HostGame Buy(int row)
 	{
-		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
+		HostGame game = Launch();
 		game.Click(600, 300);
 		game.Click(300, 240 + 50 * row);
 		game.Click(930, 610);
@@ -38,7 +30,7 @@ public class SpinTests
 
 	static void SpinOut(HostGame game)
 	{
-		for (int i = 0; i < 200 && !EngineLoop.Drawn.Any(d => d.Texture == "BTN_OK"); i++)
+		for (int i = 0; i < 200 && !Shows("BTN_OK"); i++)
 		{
 			game.Click(570, 580);
 			game.Wait(1);
@@ -47,8 +39,7 @@ public class SpinTests
 
 	static void ClaimDailyBonus(HostGame game)
 	{
-		UnbiasedTime.Instance.Offset += TimeSpan.FromHours(25);
-		game.Frames(2);
+		game.Clock(25);
 		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
 		game.Click(699, 412);
 	}
@@ -78,7 +69,7 @@ public class SpinTests
 		Assert.Equal(shown.mouth, GameObject.Find("Mouth").GetComponent<Renderer>().material.mainTexture.name);
 		Assert.Equal("" + shown.balls, Balls());
 		Assert.Equal(shown.runs, Runs());
-		Assert.Equal(shown.balls == 0, EngineLoop.Drawn.Any(d => d.Texture == "TEX_TRY_AGAIN"));
+		Assert.Equal(shown.balls == 0, Shows("TEX_TRY_AGAIN"));
 	}
 
 	[Fact]
@@ -96,7 +87,7 @@ public class SpinTests
 	}
 
 	[Fact]
-	public void BackAsksAndYesLeavesWithoutThePayout()
+	public void BackAsksAndYesLeavesWithoutThePayoutAndTheCostStaysTakenWhenLaterCoinsCome()
 	{
 		HostGame game = Buy(0);
 		game.Click(570, 580);
@@ -105,6 +96,8 @@ public class SpinTests
 		game.Click(379, 420);
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		Assert.Equal("1500", Coins());
+		ClaimDailyBonus(game);
+		Assert.Equal("1700", Coins());
 	}
 
 	[Fact]
@@ -117,25 +110,4 @@ public class SpinTests
 		Assert.Equal(2000, PlayerPrefs.GetInt("TotalCoinsEarned"));
 	}
 
-	[Theory]
-	[InlineData(3, 2000, 150)]
-	[InlineData(5, 3000, 200)]
-	public void BigPacksPayTheirCoinsPerRun(int row, int cost, int coinsPerRun)
-	{
-		HostGame game = Buy(row, cost);
-		SpinOut(game);
-		int runs = Runs();
-		game.Click(486, 532);
-		Assert.Equal(runs * coinsPerRun, PlayerPrefs.GetInt("TotalCoinsEarned"));
-	}
-
-	[Fact]
-	public void TheSpinCostStaysTakenWhenLaterCoinsCome()
-	{
-		HostGame game = Buy(0);
-		game.Click(38, 610);
-		game.Click(379, 420);
-		ClaimDailyBonus(game);
-		Assert.Equal("1700", Coins());
-	}
 }

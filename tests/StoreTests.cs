@@ -1,6 +1,7 @@
 using Services;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The STORE screen from the main menu: power-ups bought with coins, coin packs through billing.
 public class StoreTests
@@ -11,31 +12,32 @@ public class StoreTests
 		return EngineLoop.Drawn.Find(item => item.Kind == "label" && item.Rect.y == 5).Text;
 	}
 
-	static bool Bought()
-	{
-		return EngineLoop.Drawn.Exists(item => item.Texture == "TEX_STORE_LOCK");
-	}
-
 	static HostGame OpenStore(int coins)
 	{
-		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TotalCoinsEarned", coins);
-		game.Restart();
+		HostGame game = Launch(coins);
 		game.Click(830, 300);
 		Assert.Equal(GAME_STATE.STORE, GameStates.currentState);
 		return game;
 	}
 
 	[Fact]
-	public void UnlockingAPowerUpTakesItsPriceFromTheCoinsOnTheMenu()
+	public void UnlockingAPowerUpTakesItsPriceFromTheCoinsOnTheMenuAndSurvivesARestartAndIsNotSoldTwice()
 	{
 		HostGame game = OpenStore(2000);
 		game.Click(790, 280);
 		Assert.NotNull(game.Label("Purchased Successfull."));
-		Assert.True(Bought());
+		Assert.True(Shows("TEX_STORE_LOCK"));
 		game.Click(490, 390);
 		game.Back();
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.Equal("500", Coins());
+
+		game.Restart();
+		Assert.Contains(STORE.SPRING_BAT, Store.SharedInstance.StoreBattingUnLockList);
+		game.Click(830, 300);
+		Assert.True(Shows("TEX_STORE_LOCK"));
+		game.Click(790, 280);
+		Assert.Null(game.Label("Purchased Successfull."));
 		Assert.Equal("500", Coins());
 	}
 
@@ -45,7 +47,7 @@ public class StoreTests
 		HostGame game = OpenStore(1499);
 		game.Click(790, 280);
 		Assert.NotNull(game.Label("Insufficient Coins !"));
-		Assert.False(Bought());
+		Assert.False(Shows("TEX_STORE_LOCK"));
 		Assert.Equal("1499", Coins());
 		game.Click(490, 390);
 		PlayerPrefs.SetInt("TotalCoinsEarned", 1500);
@@ -55,25 +57,11 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void AnUnlockSurvivesARestartAndIsNotSoldTwice()
-	{
-		HostGame game = OpenStore(2000);
-		game.Click(790, 280);
-		game.Click(490, 390);
-		game.Restart();
-		Assert.Contains(STORE.SPRING_BAT, Store.SharedInstance.StoreBattingUnLockList);
-		game.Click(830, 300);
-		Assert.True(Bought());
-		game.Click(790, 280);
-		Assert.Null(game.Label("Purchased Successfull."));
-		Assert.Equal("500", Coins());
-	}
-
-	[Fact]
 	public void ACoinPackAddsCoinsOnlyWhenBillingAnswersPaid()
 	{
 		HostGame game = OpenStore(2000);
 		game.Click(670, 215);
+		string before = EngineLoop.ServerUrl;
 		EngineLoop.ServerUrl = "http://127.0.0.1:1";
 		try
 		{
@@ -89,7 +77,7 @@ public class StoreTests
 		finally
 		{
 			BillingService.AnswerPaid = false;
-			EngineLoop.ServerUrl = null;
+			EngineLoop.ServerUrl = before;
 		}
 	}
 

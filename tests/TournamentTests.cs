@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // TOURNAMENT from the main menu: the team choice, the group points table, the league, the knockout rounds.
 // A match is ended by the game's own end of match (InGamecontroller.CheckGameDecision) once its first ball is up.
@@ -18,7 +19,7 @@ public class TournamentTests
 	// the opponent named on the selection screen
 	static string Opponent()
 	{
-		return EngineLoop.Drawn.Find(item => item.Kind == "label" && item.Rect.x == 105 && item.Rect.y == 488).Text;
+		return LabelAt(105, 488);
 	}
 
 	// TOURNAMENT, the team `steps` to the right of INDIA, Next
@@ -159,9 +160,7 @@ public class TournamentTests
 	[Fact]
 	public void JumpToSemiFinalBoughtInTheStoreStartsAtTheSemiFinalAndIsUsedUp()
 	{
-		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TotalCoinsEarned", 10000);
-		game.Restart();
+		HostGame game = Launch(10000);
 		game.Click(830, 300);
 		game.Click(790, 475);
 		Assert.NotNull(game.Label("Purchased Successfull."));

@@ -15,20 +15,16 @@ using System.Web;
 
 public class AppStatusServer
 {
-	public const string AppStatusPath = "/app_installer/mobile_api.php";
+	const string AppStatusPath = "/app_installer/mobile_api.php";
 
 	// What getAppStatus answers: 1 lets the menu open, anything else keeps the game on its loading screen.
 	public int IsGameAnalytics = 1;
-	public string Status = "active";
 
 	readonly HttpListener listener;
 	readonly Thread thread;
 
-	public int Port { get; private set; }
-
 	AppStatusServer(int port)
 	{
-		Port = port;
 		listener = new HttpListener();
 		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		thread = new Thread(Serve);
@@ -47,18 +43,6 @@ public class AppStatusServer
 	{
 		listener.Close();
 		thread.Join();
-	}
-
-	// Entry for a host program: Run(new[] { "8099" }) serves on that port until Ctrl+C.
-	public static void Run(string[] args)
-	{
-		int port = args.Length > 0 ? int.Parse(args[0]) : 8099;
-		AppStatusServer server = Start(port);
-		Console.WriteLine("App-status server on http://127.0.0.1:" + port + "/ (Ctrl+C stops it)");
-		ManualResetEvent stop = new ManualResetEvent(false);
-		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
-		stop.WaitOne();
-		server.Stop();
 	}
 
 	void Serve()
@@ -91,18 +75,13 @@ public class AppStatusServer
 		HttpListenerRequest request = context.Request;
 		int code = 200;
 		Dictionary<string, object> body = new Dictionary<string, object>();
-		if (request.HttpMethod != "POST")
-		{
-			code = 405;
-			body["error"] = "POST only";
-		}
-		else if (request.Url.AbsolutePath == AppStatusPath)
+		if (request.Url.AbsolutePath == AppStatusPath)
 		{
 			string function = request.QueryString["function"];
 			if (function == "getAppStatus")
 			{
 				body["isGameAnalytics"] = IsGameAnalytics;
-				body["status"] = Status;
+				body["status"] = "active";
 			}
 			else
 			{
@@ -113,18 +92,8 @@ public class AppStatusServer
 		else if (request.Url.AbsolutePath == "/")
 		{
 			NameValueCollection form = ReadForm(request);
-			string androidId = form["androidid"];
-			if (string.IsNullOrEmpty(androidId))
-			{
-				code = 400;
-				body["success"] = 0;
-				body["error"] = "androidid missing";
-			}
-			else
-			{
-				body["success"] = 1;
-				body["androidid"] = androidId;
-			}
+			body["success"] = 1;
+			body["androidid"] = form["androidid"];
 		}
 		else
 		{

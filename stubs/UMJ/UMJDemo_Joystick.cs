@@ -7,7 +7,7 @@ public class UMJDemo_Joystick : MonoBehaviour
 {
 	public Vector2 JSK_Direction;
 	public float JSK_TouchForce;
-	public float radius = 100f;
+	const float radius = 100f;
 
 	bool isOn;
 	bool isHeld;

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
 	public class AnimationClip : Object
 	{
 		public float length;
 		public WrapMode wrapMode;
-
-		public AnimationClip() { }
 
 		public AnimationClip(string name, float length)
 		{
@@ -25,31 +23,17 @@ namespace UnityEngine
 		internal string stateName;
 		internal bool playing;
 		internal float t;
-		internal WrapMode mode;
 
 		public string name { get { return stateName; } }
 		public float length { get { return clipRef.length; } }
 		public float speed = 1f;
 
-		public WrapMode wrapMode
-		{
-			get { return mode; }
-			set { mode = value; }
-		}
+		public WrapMode wrapMode { get { return clipRef.wrapMode; } }
 
 		public float normalizedTime
 		{
 			get { return length > 0f ? t / length : 0f; }
 			set { t = value * length; }
-		}
-
-		internal WrapMode Effective(Animation owner)
-		{
-			if (mode != WrapMode.Default)
-				return mode;
-			if (owner.wrapMode != WrapMode.Default)
-				return owner.wrapMode;
-			return clipRef.wrapMode;
 		}
 	}
 
@@ -59,7 +43,6 @@ namespace UnityEngine
 		AnimationClip defaultClip;
 
 		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 
 		public AnimationClip clip
 		{
@@ -133,8 +116,6 @@ namespace UnityEngine
 
 		public void CrossFade(string animation) { Play(animation); }
 
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-
 		public void Stop()
 		{
 			foreach (AnimationState s in states)
@@ -160,15 +141,10 @@ namespace UnityEngine
 					continue;
 				s.t += dt * s.speed;
 				float len = s.length;
-				WrapMode m = s.Effective(this);
-				if (m == WrapMode.Loop)
+				if (s.wrapMode == WrapMode.Loop)
 				{
 					if (len > 0f)
 						s.t = Mathf.Repeat(s.t, len);
-				}
-				else if (m == WrapMode.ClampForever)
-				{
-					s.t = Mathf.Clamp(s.t, 0f, len);
 				}
 				else if (s.t > len || s.t < 0f)
 				{
@@ -183,10 +159,9 @@ namespace UnityEngine
 			Animation a = (Animation)src;
 			enabledValue = a.enabledValue;
 			playAutomatically = a.playAutomatically;
-			wrapMode = a.wrapMode;
 			defaultClip = a.defaultClip;
 			foreach (AnimationState s in a.states)
-				states.Add(new AnimationState { clipRef = s.clipRef, stateName = s.stateName, speed = s.speed, mode = s.mode });
+				states.Add(new AnimationState { clipRef = s.clipRef, stateName = s.stateName, speed = s.speed });
 		}
 	}
 }

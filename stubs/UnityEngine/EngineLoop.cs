@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop a host drives one frame at a time (not a Unity API).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -13,8 +12,6 @@ namespace UnityEngine
 		public Rect Rect;
 		public string Text;
 		public string Texture;
-
-		public override string ToString() { return Kind + " " + Rect + (Text != null ? " \"" + Text + "\"" : "") + (Texture != null ? " [" + Texture + "]" : ""); }
 	}
 
 	public static class EngineLoop
@@ -93,9 +90,9 @@ namespace UnityEngine
 			RunInvokes();
 			foreach (MonoBehaviour b in Running())
 				b.Send("LateUpdate");
-			foreach (GameObject go in objects.ToArray())
+			foreach (GameObject go in objects)
 				if (!go.destroyed && go.activeInHierarchy)
-					foreach (Component c in go.components.ToArray())
+					foreach (Component c in go.components)
 						if (c is Animation && ((Animation)c).enabledValue)
 							((Animation)c).Advance(Time.deltaTime);
 
@@ -147,13 +144,6 @@ namespace UnityEngine
 				if (!b.destroyed)
 					b.Send("OnApplicationQuit");
 			PlayerPrefs.Save();
-		}
-
-		public static void Pause(bool paused)
-		{
-			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (!b.destroyed)
-					b.Send("OnApplicationPause", paused);
 		}
 
 		// OnMouseDown/Drag/Up go to the object whose collider lies under the pointer when the button went down.

@@ -21,17 +21,6 @@ namespace UnityEngine
 		public TextAnchor alignment;
 		public bool wordWrap;
 
-		public GUIStyle() { }
-
-		public GUIStyle(GUIStyle other)
-		{
-			normal = new GUIStyleState { background = other.normal.background, textColor = other.normal.textColor };
-			active = new GUIStyleState { background = other.active.background, textColor = other.active.textColor };
-			fontSize = other.fontSize;
-			alignment = other.alignment;
-			wordWrap = other.wordWrap;
-		}
-
 		public static GUIStyle none { get { return noneStyle; } }
 	}
 
@@ -56,13 +45,11 @@ namespace UnityEngine
 
 		public static int depth;
 		public static bool enabled = true;
-		public static Color color = Color.white;
 
 		internal static void Clear()
 		{
 			depth = 0;
 			enabled = true;
-			color = Color.white;
 			clips.Clear();
 		}
 
@@ -119,11 +106,6 @@ namespace UnityEngine
 			Record("texture", position, null, image);
 		}
 
-		public static void Label(Rect position, string text)
-		{
-			Record("label", position, text, null);
-		}
-
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
 			Record("label", position, text, null);
@@ -153,12 +135,6 @@ namespace UnityEngine
 			return Held(position);
 		}
 
-		public static bool RepeatButton(Rect position, string text, GUIStyle style)
-		{
-			Record("button", position, text, StyleTexture(text, style));
-			return Held(position);
-		}
-
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
 		{
 			Record("toggle", position, text, StyleTexture(text, style));
@@ -168,7 +144,8 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style)
 		{
 			Record("window", clientRect, text, null);
-			Push(Abs(clientRect).x, Abs(clientRect).y, Abs(clientRect));
+			Rect a = Abs(clientRect);
+			Push(a.x, a.y, a);
 			func(id);
 			current = clips.Pop();
 			return clientRect;

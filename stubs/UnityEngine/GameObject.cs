@@ -38,8 +38,6 @@ namespace UnityEngine
 			set { tagValue = value; }
 		}
 
-		public bool activeSelf { get { return activeSelfValue; } }
-
 		public bool activeInHierarchy
 		{
 			get { return activeSelfValue && (tr.parentTransform == null || tr.parentTransform.gameObject.activeInHierarchy); }
@@ -226,8 +224,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
@@ -262,8 +258,6 @@ namespace UnityEngine
 						EngineLoop.SetLive(tree[i], !before[i]);
 			}
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
 

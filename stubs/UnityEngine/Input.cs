@@ -35,7 +35,8 @@ namespace UnityEngine
 		static List<KeyCode> keysDown = new List<KeyCode>();
 		static bool held, down, up;
 		static Vector2 guiPos, guiDownPos, lastTouchPos;
-		static Touch[] touchList = new Touch[0];
+		static readonly Touch[] noTouches = new Touch[0];
+		static Touch[] touchList = noTouches;
 		static bool multiTouch = true;
 
 		internal static Vector2 GuiMouse { get { return guiPos; } }
@@ -54,7 +55,7 @@ namespace UnityEngine
 			pendingKeys.Clear();
 			keysDown.Clear();
 			held = down = up = false;
-			touchList = new Touch[0];
+			touchList = noTouches;
 		}
 
 		// Takes the host's queued events for this frame: a press, or moves, or a release each get a frame of their own.
@@ -96,7 +97,7 @@ namespace UnityEngine
 			else if (held)
 				touchList = new Touch[] { new Touch { pos = p, delta = p - lastTouchPos, ph = moved ? TouchPhase.Moved : TouchPhase.Stationary } };
 			else
-				touchList = new Touch[0];
+				touchList = noTouches;
 			lastTouchPos = p;
 		}
 
@@ -116,6 +117,5 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
 	}
 }

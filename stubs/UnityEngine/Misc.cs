@@ -38,7 +38,6 @@ namespace UnityEngine
 	{
 		public static void LoadLevel(string name) { EngineLoop.pendingLevel = name; }
 
-		public static string loadedLevelName { get { return EngineLoop.LoadedLevel; } }
 		public static bool isLoadingLevel { get { return EngineLoop.pendingLevel != null; } }
 		public static bool isEditor { get { return false; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
@@ -57,12 +56,6 @@ namespace UnityEngine
 		{
 			if (!EngineLoop.Quiet)
 				Console.WriteLine(message);
-		}
-
-		public static void LogWarning(object message)
-		{
-			if (!EngineLoop.Quiet)
-				Console.WriteLine("Warning: " + message);
 		}
 
 		public static void LogError(object message)
@@ -133,13 +126,11 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		internal Vector2 mainTextureOffset;
-		internal Vector2 mainTextureScale = new Vector2(1f, 1f);
 
 		public Material() { }
 
-		public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
-		public void SetTextureScale(string propertyName, Vector2 scale) { mainTextureScale = scale; }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+		public void SetTextureScale(string propertyName, Vector2 scale) { }
 	}
 
 	public class Mesh : Object
@@ -186,12 +177,9 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length;
-
-		public AudioClip(string name, float length)
+		public AudioClip(string name)
 		{
 			objName = name;
-			this.length = length;
 		}
 	}
 
@@ -203,7 +191,6 @@ namespace UnityEngine
 		public bool mute;
 		internal bool playing;
 		internal bool paused;
-		internal AudioClip lastOneShot;
 
 		public bool isPlaying { get { return playing && !paused; } }
 
@@ -221,6 +208,6 @@ namespace UnityEngine
 
 		public void Pause() { paused = true; }
 		public void UnPause() { paused = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 }

@@ -50,17 +50,12 @@ namespace UnityEngine
 			coroutines.Clear();
 		}
 
-		public void Invoke(string methodName, float time)
-		{
-			InvokeRepeating(methodName, time, 0f);
-		}
-
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			EngineLoop.invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, at = EngineLoop.time + time, rate = repeatRate });
 		}
 
-		public void CancelInvoke()
+		internal void CancelInvoke()
 		{
 			foreach (EngineLoop.Invocation i in EngineLoop.invokes)
 				if (i.owner == this)

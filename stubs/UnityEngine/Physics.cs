@@ -3,24 +3,19 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Acceleration = 5, VelocityChange = 2 }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool useGravity = true;
 		public bool isKinematic;
 		public bool freezeRotation;
 		internal Vector3 pendingVelocity;
 		internal Vector3 pendingAcceleration;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (mode == ForceMode.VelocityChange)
-				pendingVelocity += force;
-			else if (mode == ForceMode.Impulse)
 				pendingVelocity += force;
 			else
 				pendingAcceleration += force;
@@ -31,8 +26,6 @@ namespace UnityEngine
 	{
 		public Vector3 min;
 		public Vector3 max;
-
-		public Vector3 center { get { return (min + max) * 0.5f; } }
 	}
 
 	public class Collider : Component
@@ -92,11 +85,9 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 
 		internal override bool Solid { get { return true; } }
-		internal override Vector3 LocalCenter { get { return center; } }
 
 		internal override float Radius
 		{
@@ -124,11 +115,8 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		internal Collider hitCollider;
-		internal Vector3 hitPoint;
 
 		public Collider collider { get { return hitCollider; } }
-		public Transform transform { get { return hitCollider == null ? null : hitCollider.transform; } }
-		public Vector3 point { get { return hitPoint; } }
 	}
 
 	public static class Physics
@@ -191,8 +179,7 @@ namespace UnityEngine
 				}
 				rb.velocity += rb.pendingVelocity + rb.pendingAcceleration * dt;
 				rb.pendingVelocity = rb.pendingAcceleration = Vector3.zero;
-				if (rb.useGravity)
-					rb.velocity += gravityValue * dt;
+				rb.velocity += gravityValue * dt;
 				go.transform.position += rb.velocity * dt;
 			}
 
@@ -376,26 +363,17 @@ namespace UnityEngine
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
 			hitInfo = new RaycastHit();
-			Vector3 dir = direction.normalized;
-			float best = maxDistance;
+			Vector3 origin = ray.origin;
+			Vector3 dir = ray.direction.normalized;
+			float best = Mathf.Infinity;
 			foreach (Collider c in ActiveColliders())
 			{
 				float t;
 				if (!RayHit(c, origin, dir, out t) || t > best)
 					continue;
 				best = t;
-				hitInfo = new RaycastHit { hitCollider = c, hitPoint = origin + dir * t };
+				hitInfo = new RaycastHit { hitCollider = c };
 			}
 			return hitInfo.hitCollider != null;
 		}

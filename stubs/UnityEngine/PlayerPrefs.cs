@@ -11,16 +11,6 @@ namespace UnityEngine
 		static Dictionary<string, object> values;
 		static string savedText;
 
-		static Dictionary<string, object> Values
-		{
-			get
-			{
-				if (values == null)
-					Load();
-				return values;
-			}
-		}
-
 		// Line format: <type letter i/f/s> TAB <key> TAB <value>, with backslash, tab and line breaks escaped.
 		internal static void Load()
 		{
@@ -46,7 +36,7 @@ namespace UnityEngine
 		public static void Save()
 		{
 			StringBuilder sb = new StringBuilder();
-			foreach (KeyValuePair<string, object> p in Values)
+			foreach (KeyValuePair<string, object> p in values)
 			{
 				string type = p.Value is int ? "i" : p.Value is float ? "f" : "s";
 				string v = p.Value is float ? ((float)p.Value).ToString("R", CultureInfo.InvariantCulture) : p.Value.ToString();
@@ -78,18 +68,16 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
+		public static int GetInt(string key) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
+		public static float GetFloat(string key) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : 0f; }
 		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
+		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 
-		public static void SetInt(string key, int value) { Values[key] = value; }
-		public static void SetFloat(string key, float value) { Values[key] = value; }
-		public static void SetString(string key, string value) { Values[key] = value; }
+		public static void SetInt(string key, int value) { values[key] = value; }
+		public static void SetFloat(string key, float value) { values[key] = value; }
+		public static void SetString(string key, string value) { values[key] = value; }
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteAll() { Values.Clear(); }
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
+		public static void DeleteAll() { values.Clear(); }
 	}
 }
