@@ -3,12 +3,6 @@ using UnityEngine;
 // The MINI_GAME_GECHA scene: the Spin to Win machine that GachaManager runs.
 public static partial class Scenes
 {
-	// The art GachaManager loads from Resources/TEXTURES (blank images named after their files).
-	static readonly string[] GachaArt = {
-		"TEX_BLACK", "BTN_OK", "BTN_OK_D", "TEX_TRY_AGAIN", "TEX_GACHA_LOSE", "TEX_GACHA_WIN", "TEX_YOU_WIN", "TEX_YOU_LOSE",
-		"TEX_WICKET", "TEX_0RUN", "TEX_1RUN", "TEX_2RUNS", "TEX_3RUNS", "TEX_4RUNS", "TEX_6RUNS", "TEX_COIN", "TEX_NO_BALL",
-		"TEX_EXTRA_SPIN", "TEX_NO_BALL_1_RUN", "TEX_NO_BALL_2_RUN", "TEX_NO_BALL_3_RUN" };
-
 	static readonly string[] GachaFaceParts = { "left_Eye", "right_Eye", "Mouth" };
 
 	static Texture2D Art(string name)
@@ -27,10 +21,6 @@ public static partial class Scenes
 
 	static void MiniGameGecha()
 	{
-		foreach (string art in GachaArt)
-			if (!EngineLoop.ResourceTable.ContainsKey("TEXTURES/" + art))
-				EngineLoop.ResourceTable["TEXTURES/" + art] = Art(art);
-
 		GameObject camera = Make("Main Camera", "MainCamera");
 		camera.AddComponent<Camera>();
 		camera.SetActive(true);

@@ -18,8 +18,20 @@ public class HostGame
 	{
 		EngineLoop.Reset();
 		EngineLoop.SceneBuilder = Scenes.Build;
+		EngineLoop.ResourceFallback = MissingArt;
 		Scenes.Build("MainMenu");
 		Frames(2);
+	}
+
+	// The game's art is not here: each image it loads from Resources/TEXTURES is a blank one named after its file.
+	static UnityEngine.Object MissingArt(string path, Type type)
+	{
+		if (!path.StartsWith("TEXTURES/"))
+			return null;
+		Texture2D texture = new Texture2D(512, 512);
+		texture.name = path.Substring(path.LastIndexOf('/') + 1);
+		EngineLoop.ResourceTable[path] = texture;
+		return texture;
 	}
 
 	// Quits the game (it saves what it saves on quit) and launches it again.

@@ -4,10 +4,6 @@ using System.Collections.Generic;
 //The game's art by IMAGE_TYPE: loaded once from Resources/TEXTURES/<IMAGE_TYPE name> and kept
 public class Images
 {
-	//size of the blank stand-in for an image whose art is missing
-	const int MissingImageWidth = 512;
-	const int MissingImageHeight = 512;
-
 	private static Dictionary<IMAGE_TYPE, Texture> textures = new Dictionary<IMAGE_TYPE, Texture>();
 
 	public static Texture getTexture(IMAGE_TYPE type)
@@ -16,11 +12,6 @@ public class Images
 		if (!textures.TryGetValue(type, out texture) || texture == null)
 		{
 			texture = Resources.Load("TEXTURES/" + type.ToString()) as Texture;
-			if (texture == null)
-			{
-				texture = new Texture2D(MissingImageWidth, MissingImageHeight);
-				texture.name = type.ToString();
-			}
 			textures[type] = texture;
 		}
 		return texture;
