@@ -98,7 +98,9 @@ public partial class GameManager : MonoBehaviour
 
         if (gui.Button(502, 326, 261, 83, IMAGE_TYPE.FHC_BTN_COMMON_NORMAL, IMAGE_TYPE.FHC_BTN_COMMON_ACTIVE, false))
         {
-			Store_Batting_Tab = false; Store_Bowling_Tab = false; Store_Buy_Coins_Tab = true;
+			Store_Batting_Tab = false;
+			Store_Bowling_Tab = false;
+			Store_Buy_Coins_Tab = true;
             GameStates.SetCurrent_State_TO(GAME_STATE.STORE);
             FlurryManager.SharedInstance.LogEvent("PAUSE_STORE");
         }

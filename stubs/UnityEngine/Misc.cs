@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): Time, Screen, Application, Debug, Resources, SystemInfo, Cursor, rendering and audio holders.
+// Stand-in for the Unity engine (UnityEngine): Time, Screen, Application, Debug, Resources, SystemInfo, Cursor, rendering and audio holders;
+// AndroidJavaObject/AndroidJavaClass reach no Android runtime and answer default values (the android id sent to the server is null).
 using System;
 
 namespace UnityEngine

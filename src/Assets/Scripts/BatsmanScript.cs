@@ -702,7 +702,7 @@ public class BatsmanScript : MonoBehaviour
 			objSwipe.laftPower = LAFT_POWER.HIGH;
 			break;
 		case BATSMAN_STATES.RUN:
-			if ((_currentState == new CurrentState(run) && _currentState != new CurrentState(creaseBatAction)) || RunningRuns >= 4) {
+			if ((_currentState == new CurrentState(run) && _currentState != new CurrentState(creaseBatAction)) || RunningRuns >= 4 || isBatsManOut) {
 				return;
 			}
 			isBatsmanAtCreaseEndLine = false;

@@ -272,7 +272,8 @@ public class GachaManager: MonoBehaviour
 
             Debug.Log(PlayerPrefs.GetInt("TotalCoinsEarned") + " Gacha Result " + totalCoins);
 
-			PlayerPrefs.SetInt("TotalCoinsEarned",GameManager.SharedInstance.TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned")+totalCoins);
+			GameManager.SharedInstance.TotalCoinsEarned = PlayerPrefs.GetInt("TotalCoinsEarned")+totalCoins;
+			PlayerPrefs.SetInt("TotalCoinsEarned",GameManager.SharedInstance.TotalCoinsEarned);
 			Application.LoadLevel("MainMenu");
             GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
 		}

@@ -12,6 +12,6 @@ public class GachaSoundManager : MonoBehaviour {
 	
 	}
  public  void GachaSoundControl(){
-	    GetComponent<AudioSource>().mute = ((PlayerPrefs.GetInt("soundON") == 1)? true : false);		
+	    GetComponent<AudioSource>().mute = ((PlayerPrefs.GetInt("soundON") == 1)? false : true);		
 	}
 }

@@ -224,7 +224,10 @@ public partial class GameManager : MonoBehaviour {
 		}
 	if(isPlayingTournament && playerTournamentRoundIndex > 0){
 		OverLimit = PlayerPrefs.GetInt(DataPrefix + "TotalOversToPlay");
-		if(System.Array.IndexOf(overs, OverLimit) >= 0) OverIndex = System.Array.IndexOf(overs, OverLimit);
+		int savedOverIndex = System.Array.IndexOf(overs, OverLimit);
+		if(savedOverIndex >= 0){
+			OverIndex = savedOverIndex;
+		}
 		DifficultyIndex = PlayerPrefs.GetInt("DifficultyIndex");
 		
 			gui.Label (689, 193, 155, 25, "OVERS", 19, Color.white, TextAnchor.MiddleCenter);

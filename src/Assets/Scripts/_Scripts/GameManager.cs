@@ -175,7 +175,8 @@ public partial class GameManager : MonoBehaviour
             {
                 int Coi = PlayerPrefs.GetInt("TotalCoinsEarned");
                 Coi = Coi - DeductCoins[currentIndex];
-                PlayerPrefs.SetInt("TotalCoinsEarned", TotalCoinsEarned = Coi);
+                TotalCoinsEarned = Coi;
+                PlayerPrefs.SetInt("TotalCoinsEarned", Coi);
                 PlayerPrefs.SetInt("totalBalls", purchasedBalls);
                 GameStates.SetCurrent_State_TO(GAME_STATE.NONE);
                 isLoading = true;

@@ -726,7 +726,7 @@ public partial class GameManager : MonoBehaviour
         {
             PlayerPrefs.SetInt(DataPrefix + "isShowGameSaveDataPopup", 0);
             IngameFlag = false;
-            GameStates.SetCurrent_State_TO(isPlayingTournament ? GAME_STATE.SELECT_TEAM_TOUR : GAME_STATE.SELECT_TEAM);
+            GameStates.SetCurrent_State_TO(GAME_STATE.SELECT_TEAM);
             //the popup stood in for the menu: Back on the next screen returns to the menu
             GameStates.previousState = GAME_STATE.MAIN_MENU;
         }

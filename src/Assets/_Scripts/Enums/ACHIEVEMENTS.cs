@@ -1,3 +1,6 @@
+using UnityEngine;
+
+namespace UnityEngine {
 //In the order of GameManager.AchievementIds, AchievementIcons and the icons of FHC_TEX_ACHIEVEMENT_ICONS: 0-12 batting, 13-25 bowling
 public enum ACHIEVEMENTS
 {
@@ -27,4 +30,6 @@ public enum ACHIEVEMENTS
 	DOT_KING,
 	GOLDEN_OVER_BALL,
 	NUKER
+};
+
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 // Ordered from the fullest to the shortest ball (BallIndicatorScript.BallLengthTypes is indexed by it)
 public enum BALL_LENGTH_TYPES
 {
@@ -11,3 +12,5 @@ public enum BALL_LENGTH_TYPES
 
 	Yorker = YORKER
 };
+
+}

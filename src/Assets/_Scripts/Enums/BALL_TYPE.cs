@@ -1,8 +1,11 @@
 using UnityEngine;
 
+namespace UnityEngine {
 public enum BALL_TYPE
 {
 	GOOD_BALL,
 	NO_BALL,
 	WIDE_BALL
 };
+
+}

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 public enum BANNERS
 {
 	NONE,
@@ -9,3 +10,5 @@ public enum BANNERS
 	BANNER_BOWLER_DETAILS,
 	BANNER_UMPIRE_DETAILS
 };
+
+}

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 // The batsman's states; each name is also the name of its animation clip (AnimationClips/<NAME>)
 // and of its shot collider (Collider - <NAME>).
 public enum BATSMAN_STATES
@@ -71,3 +72,5 @@ public enum BATSMAN_STATES
 	NONE,
 	TOTAL
 };
+
+}

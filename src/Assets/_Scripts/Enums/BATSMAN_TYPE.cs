@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 public enum BATSMAN_TYPE
 {
 	RH_BATSMAN,
@@ -8,3 +9,5 @@ public enum BATSMAN_TYPE
 	RHB = RH_BATSMAN,
 	LHB = LH_BATSMAN
 };
+
+}

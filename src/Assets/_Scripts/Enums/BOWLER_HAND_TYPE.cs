@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 public enum BOWLER_HAND_TYPE
 {
 	RH_BOWLER,
@@ -8,3 +9,5 @@ public enum BOWLER_HAND_TYPE
 	RHB = RH_BOWLER,
 	LHB = LH_BOWLER
 };
+
+}

@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 // The bowler's states; the state is the index of its clip in BowlerScript.animationClip.
 public enum BOWLER_STATES
 {
@@ -14,3 +15,5 @@ public enum BOWLER_STATES
 	BOWLER_RETURN_BACK = 16,
 	FIELDER = 17
 };
+
+}

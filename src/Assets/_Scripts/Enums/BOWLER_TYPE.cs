@@ -1,5 +1,6 @@
 using UnityEngine;
 
+namespace UnityEngine {
 public enum BOWLER_TYPE
 {
 	FAST_BOWLER,
@@ -7,3 +8,5 @@ public enum BOWLER_TYPE
 	SPIN_BOWLER,
 	NONE
 };
+
+}

@@ -705,12 +705,7 @@ public class InGamecontroller : MonoBehaviour
 						BowlerScript.SharedInstance.BowlerObject.isBowlerAvailable = false;
 					}
 
-					if(BatsmanScript.SharedInstance.isLastBallRunComplete)
-					{
-						BatsmanScript.SharedInstance.StrikeChange();
-					}
-
-					BatsmanScript.SharedInstance.isStrikeChanged = true;
+					BatsmanScript.SharedInstance.isStrikeChanged = !BatsmanScript.SharedInstance.isStrikeChanged;
 
 					if((NoOfOversDone < TotalOversToPlay) && (WicketCount < 10) && (!BatsmanScript.SharedInstance.isBatsManOut))
 					{
