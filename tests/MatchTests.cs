@@ -23,70 +23,6 @@ public class MatchTests
 		return game;
 	}
 
-	// Answers each screen as a plain player would until `done` (at most 30000 steps): Next on the target, select and
-	// innings screens (openers and bowlers as offered, the first batsman still in after a wicket), BAT on winning the toss,
-	// a tap on the pitch for each ball. Batting: the loft toggle before the ball if `loft`, `shot` once the ball is on its
-	// way (a tap on a shot button by default), RUN when it shows after a hit. Bowling: the cursor where it is, the meter
-	// stopped after half a second, the spin as it comes.
-	static void PlayUntil(HostGame game, Func<bool> done, Action<HostGame> shot = null, bool loft = false)
-	{
-		bool shotPlayed = false, ran = false;
-		for (int frame = 0; frame < 30000 && !done(); frame++)
-		{
-			GAME_STATE screen = GameStates.currentState;
-			INGAME_STATES state = Game == null ? INGAME_STATES.NONE : Game.currentState;
-			if (screen == GAME_STATE.START_BATSMAN_SELECT_SCREEN || screen == GAME_STATE.INNINGS_END || (screen == GAME_STATE.BOWLER_SELECT_SCREEN && !Game.isPlayerBatting)
-				|| (screen == GAME_STATE.INGAME && state == INGAME_STATES.TARGET_SCREEN))
-				game.Click(905, 610);
-			else if (screen == GAME_STATE.BATSMAN_SELECT_SCREEN && Game.isPlayerBatting)
-			{
-				game.Click(400, 152 + 37 * GameManager.SharedInstance.PlayerTeam.FindIndex(p => p.isAvailable));
-				game.Click(905, 610);
-			}
-			else if (screen != GAME_STATE.INGAME)
-				game.Frames(1);
-			else if (state == INGAME_STATES.TOSS_RESULT && game.Label("       You won") != null)
-			{
-				game.Click(330, 360);
-				game.Click(905, 610);
-			}
-			else if (state == INGAME_STATES.SHOW_PITCH)
-			{
-				shotPlayed = ran = false;
-				game.Frames(10);
-				if (Game.currentState == INGAME_STATES.SHOW_PITCH)
-					game.Click(480, 400);
-				if (loft && Game.isPlayerBatting)
-				{
-					game.Wait(0.5f);
-					game.Click(899, 349);
-				}
-			}
-			else if (!Game.isPlayerBatting && state == INGAME_STATES.SET_BALL_CURSOR)
-				game.Click(480, 500);
-			else if (!Game.isPlayerBatting && state == INGAME_STATES.SET_BOWLING_SPEED)
-			{
-				game.Wait(0.5f);
-				game.Click(480, 400);
-			}
-			else if (!Game.isPlayerBatting && state == INGAME_STATES.SET_SPIN_DIR)
-				game.Click(480, 300);
-			else if (Game.isPlayerBatting && state == INGAME_STATES.READY_TO_PLAY && !shotPlayed && BallScript.SharedInstance.useTranslate == 1
-				&& BallScript.SharedInstance.transform.position.z > -12f)
-			{
-				shotPlayed = true;
-				(shot ?? (g => g.Click(620, 420)))(game);
-			}
-			else if (state == INGAME_STATES.READY_TO_PLAY && !ran && BallScript.SharedInstance.isHitToBat && Shows("FHC_BTN_INGAME_HUD_RUN_NORMAL"))
-			{
-				ran = true;
-				game.Click(899, 349);
-			}
-			else
-				game.Frames(1);
-		}
-	}
-
 	// Plays balls (each with `shot`) until one ends with `ended` true; answers the screens meanwhile.
 	static void PlayBallsUntil(HostGame game, Func<bool> ended, Action<HostGame> shot = null, bool loft = false)
 	{
@@ -146,7 +82,7 @@ public class MatchTests
 	}
 
 	[Fact]
-	public void ABallLeftAloneCanHitTheStumpsAndANewBatsmanComesIn()
+	public void ABallLeftAloneCanHitTheStumpsAndANewBatsmanComesInOrBeAWideThatIsBowledAgain()
 	{
 		HostGame game = Start(3, TwentyOvers);
 		PlayBallsUntil(game, () => Game.WicketCount > 0, Leave);
@@ -157,12 +93,33 @@ public class MatchTests
 		Assert.NotSame(first, Striker.BatsmanObject);
 		Assert.NotNull(game.Label(Striker.BatsmanObject.Name + " *"));
 		Assert.NotNull(game.Label("  0/1"));
+
+		int balls = 0, runs = 0;
+		PlayBallsUntil(game, () =>
+		{
+			if (Game.currentState == INGAME_STATES.SHOW_PITCH)
+			{
+				balls = Game.NoOfOversDone * 6 + Game.goodBallCnt;
+				runs = Game.CurrentMatchRuns;
+			}
+			return BallScript.SharedInstance.isWideBall;
+		}, Leave);
+		PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH);
+
+		Assert.Equal(1, Game.TotalGameExtras);
+		Assert.Equal(runs + 1, Game.CurrentMatchRuns);
+		Assert.Equal(balls, Game.NoOfOversDone * 6 + Game.goodBallCnt);
 	}
 
 	[Fact]
-	public void ABallOverTheRopeScoresFourOrSixWithTheUmpiresSignal()
+	public void ALoftedShotCanBeCaughtOrGoOverTheRopeForFourOrSixWithTheUmpiresSignal()
 	{
 		HostGame game = Start(1, TwentyOvers);
+		PlayBallsUntil(game, () => Game.WicketCount > 0, null, true);
+
+		Assert.Equal("Caught out", Striker.BatsmanObject.outStatus);
+		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
+
 		int before = 0;
 		PlayBallsUntil(game, () =>
 		{
@@ -177,41 +134,55 @@ public class MatchTests
 		Assert.True(Shows(Umpire.SharedInstance.currentDecision == UMPIRE_DECISION.FOUR ? "TEX_EFFECT_4_RUNS" : "TEX_EFFECT_6_RUNS"));
 	}
 
+	// The meter's low end is the fastest ball, and under 0.14 a no-ball: stopped there, then high up for a slow ball.
+	// The match, won, adds its coins.
 	[Fact]
-	public void ALoftedShotCanBeCaught()
-	{
-		HostGame game = Start(1, TwentyOvers);
-		PlayBallsUntil(game, () => Game.WicketCount > 0, null, true);
-
-		Assert.Equal("Caught out", Striker.BatsmanObject.outStatus);
-		Assert.Equal(UMPIRE_DECISION.OUT, Umpire.SharedInstance.currentDecision);
-	}
-
-	[Fact]
-	public void TheBowlerPlacesTheBallAndAMeterStoppedTooLowIsANoBall()
+	public void TheBowlerPlacesTheBallAndTheSpeedMeterSetsItsPaceAndStoppedTooLowIsANoBall()
 	{
 		HostGame game = Start(2, Bowl);
 		PlayUntil(game, () => Game.currentState == INGAME_STATES.SET_BALL_CURSOR);
 		Vector3 cursor = BallCursor.SharedInstance.transform.position;
 		game.Swipe(480, 500, 560, 470);
 		Assert.NotEqual(cursor, BallCursor.SharedInstance.transform.position);
-		Assert.Equal(INGAME_STATES.SET_BOWLING_SPEED, Game.currentState);
-
-		while (BallIndicatorScript.SharedInstance.indicatorCurrentValue == 0f || BallIndicatorScript.SharedInstance.indicatorCurrentValue > 0.1f)
-			game.Frames(1);
-		game.Click(480, 400);
-		Assert.True(BallIndicatorScript.SharedInstance.isNoBall);
-		game.Click(480, 300);
-		Assert.Equal(INGAME_STATES.START_BOWLING, Game.currentState);
-		PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH);
-
-		Assert.Equal(1, Game.TotalGameExtras);
-		Assert.Equal(0, Game.goodBallCnt);
-		Assert.True(Game.isFreeHit);
+		float[] pace = new float[2];
+		for (int i = 0; i < 2; i++)
+		{
+			PlayUntil(game, () => Game.currentState == INGAME_STATES.SET_BOWLING_SPEED);
+			float meter = BallIndicatorScript.SharedInstance.indicatorCurrentValue;
+			while (i == 0 ? meter == 0f || meter > 0.1f : Mathf.Abs(meter - 0.9f) > 0.03f)
+			{
+				game.Frames(1);
+				meter = BallIndicatorScript.SharedInstance.indicatorCurrentValue;
+			}
+			game.Click(480, 400);
+			Assert.Equal(i == 0, BallIndicatorScript.SharedInstance.isNoBall);
+			game.Click(480, 300);
+			Assert.Equal(INGAME_STATES.START_BOWLING, Game.currentState);
+			Rigidbody ball = BallScript.SharedInstance.GetComponent<Rigidbody>();
+			while (BallScript.SharedInstance.useTranslate != -1 || ball.isKinematic)
+				game.Frames(1);
+			pace[i] = ball.velocity.magnitude;
+			PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH);
+			if (i == 0)
+			{
+				Assert.Equal(1, Game.TotalGameExtras);
+				Assert.Equal(0, Game.goodBallCnt);
+				Assert.True(Game.isFreeHit);
+			}
+		}
+		Assert.True(pace[1] < pace[0] - 10f);
 
 		PlayUntil(game, () => GameStates.currentState == GAME_STATE.GAME_DECISION);
+		game.Wait(0.1f);
 		Assert.True(Game.WicketCount > 0);
 		Assert.NotNull(game.Label("... By "));
+		// the player's side won: its coins are added
+		Assert.True(Shows("FHC_TEX_DECISION_WIN"));
+		int earned = GameManager.SharedInstance.CurrentCoinsEarned;
+		Assert.True(earned > 0);
+		Assert.NotNull(game.Label("COINS EARNED : " + earned));
+		game.Click(905, 610);
+		Assert.NotNull(game.Label("" + (2000 + earned)));
 	}
 
 	[Fact]
@@ -236,31 +207,11 @@ public class MatchTests
 		Assert.NotNull(game.Label(BowlerScript.SharedInstance.BowlerObject.Name + " To "));
 	}
 
-	[Fact]
-	public void AWideIsAnExtraRunAndTheBallIsBowledAgain()
-	{
-		HostGame game = Start(3, TwentyOvers);
-		int balls = 0, runs = 0;
-		PlayBallsUntil(game, () =>
-		{
-			if (Game.currentState == INGAME_STATES.SHOW_PITCH)
-			{
-				balls = Game.NoOfOversDone * 6 + Game.goodBallCnt;
-				runs = Game.CurrentMatchRuns;
-			}
-			return BallScript.SharedInstance.isWideBall;
-		}, Leave);
-		PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH);
-
-		Assert.Equal(1, Game.TotalGameExtras);
-		Assert.Equal(runs + 1, Game.CurrentMatchRuns);
-		Assert.Equal(balls, Game.NoOfOversDone * 6 + Game.goodBallCnt);
-	}
-
+	// A tie pays no coins; a finished match leaves nothing to resume, so QUICK MATCH opens the set-up again.
 	[Fact]
 	public void AMatchOfTwoInningsEndsWithTheResultAndItsCoins()
 	{
-		HostGame game = Start(6, BatBowl);
+		HostGame game = Start(1, BatBowl);
 		PlayUntil(game, () => GameStates.currentState == GAME_STATE.INNINGS_END, null, true);
 		int firstInnings = Game.CurrentMatchRuns;
 		bool playerBattedFirst = Game.isPlayerBatting;
@@ -271,52 +222,46 @@ public class MatchTests
 		Assert.NotNull(game.Label("Target : " + (firstInnings + 1)));
 		PlayUntil(game, () => GameStates.currentState == GAME_STATE.GAME_DECISION, null, true);
 		game.Wait(0.1f);
-		// the chase ends once the target is reached, or after its overs or ten wickets; the player's side won here
-		Assert.True(Game.CurrentMatchRuns > firstInnings || Game.NoOfOversDone == 3 || Game.WicketCount == 10);
-		Assert.True(Game.isPlayerBatting == Game.CurrentMatchRuns > firstInnings);
-		Assert.True(Shows("FHC_TEX_DECISION_WIN"));
-		int earned = GameManager.SharedInstance.CurrentCoinsEarned;
-		Assert.True(earned > 0);
-		Assert.NotNull(game.Label("COINS EARNED : " + earned));
-		Assert.NotNull(game.Label("TOTAL COINS : " + (2000 + earned)));
-
-		game.Click(905, 610);
-		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-		Assert.NotNull(game.Label("" + (2000 + earned)));
-	}
-
-	[Fact]
-	public void ATieShowsTheTieAndPaysNoCoins()
-	{
-		HostGame game = Start(1, BatBowl);
-		PlayUntil(game, () => GameStates.currentState == GAME_STATE.GAME_DECISION, null, true);
-		game.Wait(0.1f);
-
-		Assert.Equal(Game.TargetRuns - 1, Game.CurrentMatchRuns);
+		Assert.Equal(firstInnings, Game.CurrentMatchRuns);
 		Assert.True(Shows("FHC_TEX_DECISION_MATCH_TIE"));
 		Assert.NotNull(game.Label("COINS EARNED : 0"));
 		Assert.NotNull(game.Label("TOTAL COINS : 2000"));
+
+		game.Click(905, 610);
+		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
+		Assert.NotNull(game.Label("2000"));
+		game.Click(100, 300);
+		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
 	}
 
+	// ENGLAND bat against BANGLADESH. On the first ball one run is run and E Moorgan is run out going for the second; the
+	// new batsman plays out the over. The over's end changes ends once: M Aly, not out at the other end, faces over two.
 	[Fact]
-	public void TheSpeedMeterSetsThePaceOfEachBall()
+	public void AfterARunOutTheBatsmanAtTheOtherEndFacesTheNextOver()
 	{
-		HostGame game = Start(2, Bowl);
-		float[] pace = new float[2];
-		for (int i = 0; i < 2; i++)
-		{
-			PlayUntil(game, () => Game.currentState == INGAME_STATES.SET_BOWLING_SPEED);
-			while (Mathf.Abs(BallIndicatorScript.SharedInstance.indicatorCurrentValue - (i == 0 ? 0.3f : 0.9f)) > 0.03f)
-				game.Frames(1);
-			game.Click(480, 400);
-			game.Click(480, 300);
-			Rigidbody ball = BallScript.SharedInstance.GetComponent<Rigidbody>();
-			while (BallScript.SharedInstance.useTranslate != -1 || ball.isKinematic)
-				game.Frames(1);
-			pace[i] = ball.velocity.magnitude;
-		}
+		float[] team = { 92, 265 }, opponent = { 237, 426 };
+		HostGame game = Start(21, team, team, team, opponent, opponent, opponent, opponent, opponent, new float[] { 363, 508 }, TwentyOvers,
+			new float[] { 726, 506 });
+		game.Wait(0.5f);
+		for (int i = 0; i < 3; i++)
+			game.Click(905, 610);
+		game.Frames(365);
+		// the first ball: lofted, a shot to the left, RUN, and RUN again once the first run is in
+		game.Click(480, 400);
+		game.Wait(0.9f);
+		game.Click(899, 349);
+		game.Wait(0.85f);
+		game.Click(280, 230);
+		game.Frames(15);
+		game.Click(899, 349);
+		game.Frames(90);
+		game.Click(899, 349);
+		PlayUntil(game, () => Game.WicketCount == 1 && Game.currentState == INGAME_STATES.SHOW_PITCH && GameStates.currentState == GAME_STATE.INGAME);
+		Assert.Equal("Run out", GameManager.SharedInstance.PlayerTeam[0].outStatus);
+		Assert.NotNull(game.Label("  1/1"));
 
-		Assert.True(pace[1] < pace[0] - 10f);
+		PlayUntil(game, () => Game.NoOfOversDone == 1 && Game.currentState == INGAME_STATES.SHOW_PITCH && GameStates.currentState == GAME_STATE.INGAME, Leave);
+		Assert.NotNull(game.Label("M Aly *"));
 	}
 
 	[Fact]

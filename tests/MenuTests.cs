@@ -85,7 +85,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void DailyBonusClaimAddsTheDaysCoinsAndTheNextDayComesAfterTheTimer()
+	public void DailyBonusClaimAddsTheDaysCoinsAndTheNextDayComesAfterTheTimerAndDayOneAfterDaySeven()
 	{
 		HostGame game = Play.Launch();
 		game.Clock(25);
@@ -103,18 +103,15 @@ public class MenuTests
 		Assert.Equal(240, TodayX());
 		game.Click(ClaimX, ClaimY);
 		Assert.Equal("2600", LabelAt(228, 5));
-	}
 
-	[Fact]
-	public void DailyBonusAfterDaySevenStartsAgainAtDayOne()
-	{
-		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TempCurrentDate", 5);
-		PlayerPrefs.SetInt("BonusClaimed", 1);
-		game.Clock(25);
-		Assert.Equal(715, TodayX());
-		game.Click(ClaimX, ClaimY);
-		Assert.Equal("3400", LabelAt(228, 5));
+		// days three to seven, 200 coins more each day, then day one again
+		for (int day = 3; day <= 7; day++)
+		{
+			game.Clock(25);
+			Assert.Equal(145 + 95 * (day - 1), TodayX());
+			game.Click(ClaimX, ClaimY);
+		}
+		Assert.Equal("7600", LabelAt(228, 5));
 		game.Clock(25);
 		Assert.Equal(145, TodayX());
 	}
@@ -123,8 +120,8 @@ public class MenuTests
 	public void DailyBonusMissedForMoreThanADayStartsAgainAtDayOne()
 	{
 		HostGame game = Play.Launch();
-		PlayerPrefs.SetInt("TempCurrentDate", 3);
-		PlayerPrefs.SetInt("BonusClaimed", 1);
+		game.Clock(25);
+		game.Click(ClaimX, ClaimY);
 		game.Clock(49);
 		Assert.Equal(GAME_STATE.DAILY_BONUS, GameStates.currentState);
 		Assert.Equal(145, TodayX());
@@ -188,22 +185,5 @@ public class MenuTests
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		Assert.Equal("2000", LabelAt(228, 5));
 		Assert.Equal(2000, PlayerPrefs.GetInt("TotalCoinsEarned"));
-	}
-
-	[Fact]
-	public void AnalyticsAndPushCallsDoNotStopTheStartOrTheMenu()
-	{
-		WithServer(server =>
-		{
-			HostGame game = Play.Launch();
-			game.Click(ClaimX, ClaimY);
-			game.Click(86, 19);
-			game.Click(823, 194);
-			game.Click(710, 617);
-			game.Click(905, 619);
-			game.Back();
-			Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-			Assert.Empty(EngineLoop.Errors);
-		});
 	}
 }

@@ -22,21 +22,8 @@ public class PauseTests
 			game.Click(616, 251);
 		game.Click(460, 505);
 		game.Click(930, 610);
-		game.Wait(5);
-		WaitForBall(game);
+		ToBall(game);
 		return game;
-	}
-
-	// Next on each screen until the bowler stands ready for the next ball.
-	static void WaitForBall(HostGame game)
-	{
-		for (int i = 0; i < 60 && !(GameStates.currentState == GAME_STATE.INGAME && Game.currentState == INGAME_STATES.SHOW_PITCH); i++)
-		{
-			if (Shows("FHC_BTN_COMMON_NEXT_NORMAL"))
-				game.Click(930, 610);
-			game.Wait(0.5f);
-		}
-		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
 	}
 
 	// Cursor, speed and spin taken as they come, then the ball is on its way.
@@ -85,7 +72,7 @@ public class PauseTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(crowd.isPlaying);
 		Assert.Equal(INGAME_STATES.START_BOWLING, Game.currentState);
-		WaitForBall(game);
+		ToBall(game);
 		Assert.Single(Game.BallsTypeList);
 	}
 
@@ -94,7 +81,7 @@ public class PauseTests
 	{
 		HostGame game = StartBowling();
 		Deliver(game);
-		WaitForBall(game);
+		ToBall(game);
 		string score = HudScore().Trim(), overs = HudOvers().Trim();
 		Player_Details striker = BatsmanScript.SharedInstance.BatsmanObject, bowler = BowlerScript.SharedInstance.BowlerObject;
 
@@ -144,7 +131,7 @@ public class PauseTests
 	{
 		HostGame game = StartBowling();
 		Deliver(game);
-		WaitForBall(game);
+		ToBall(game);
 		int runs = Game.CurrentMatchRuns;
 		Player_Details striker = BatsmanScript.SharedInstance.BatsmanObject;
 		Click(game, PauseButton);
@@ -170,7 +157,7 @@ public class PauseTests
 		HostGame game = StartBowling(groundClicks: 1);
 		string ground = game.Tagged("Stadium");
 		Deliver(game);
-		WaitForBall(game);
+		ToBall(game);
 		string score = HudScore(), overs = HudOvers(), striker = HudStriker(), bowler = HudBowler();
 		int goodBalls = BowlerScript.SharedInstance.BowlerObject.goodBallsThrown;
 		Resume(game);
@@ -183,7 +170,7 @@ public class PauseTests
 		Assert.Empty(EngineLoop.Errors);
 
 		Deliver(game);
-		WaitForBall(game);
+		ToBall(game);
 		Assert.Equal(2, Game.BallsTypeList.Count);
 		Resume(game);
 		Assert.Equal(ground, game.Tagged("Stadium"));
@@ -212,20 +199,6 @@ public class PauseTests
 		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
 		Assert.Equal(0, PlayerPrefs.GetInt("QisShowGameSaveDataPopup"));
 		Click(game, Back);
-		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-		Click(game, QuickMatch);
-		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);
-	}
-
-	// A match that ended with its result leaves nothing to resume (its start marked it as one).
-	[Fact]
-	public void FinishedMatchIsNotOfferedForResume()
-	{
-		HostGame game = StartBowling();
-		Game.CheckGameDecision();
-		game.Frames(2);
-		Assert.Equal(GAME_STATE.GAME_DECISION, GameStates.currentState);
-		game.Click(930, 610);
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		Click(game, QuickMatch);
 		Assert.Equal(GAME_STATE.SELECT_TEAM, GameStates.currentState);

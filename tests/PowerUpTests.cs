@@ -23,17 +23,7 @@ public class PowerUpTests
 		game.Click(100, 300);
 		game.Click(x, y);
 		game.Click(930, 610);
-		WaitForBall(game);
-	}
-
-	static void WaitForBall(HostGame game)
-	{
-		for (int i = 0; i < 60 && !(GameStates.currentState == GAME_STATE.INGAME && Game.currentState == INGAME_STATES.SHOW_PITCH); i++)
-		{
-			game.Click(930, 610);
-			game.Wait(0.5f);
-		}
-		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
+		ToBall(game);
 	}
 
 	// Bowls short and wide of off stump (the batsman leaves it), pressing the HUD power-up in the run-up if asked, until the ball is over
@@ -156,14 +146,14 @@ public class PowerUpTests
 		BowlWide(game, false);
 		Assert.Equal(0, Game.CurrentMatchRuns);
 		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.RAISE_TO_BALL));
-		WaitForBall(game);
+		ToBall(game);
 		Assert.NotNull(game.Label(" ACHIEVEMENT UNLOCKED : Bowl a maiden"));
 		AssertAchievementsScreen(game);
 		game.Restart();
 		game.Click(100, 300);
 		game.Click(592, 420);
 		game.Click(930, 610);
-		WaitForBall(game);
+		ToBall(game);
 		AssertAchievementsScreen(game);
 	}
 }

@@ -20,17 +20,22 @@ public class StoreTests
 		return game;
 	}
 
+	// The exact price buys; the next row then costs more than is left.
 	[Fact]
 	public void UnlockingAPowerUpTakesItsPriceFromTheCoinsOnTheMenuAndSurvivesARestartAndIsNotSoldTwice()
 	{
-		HostGame game = OpenStore(2000);
+		HostGame game = OpenStore(1500);
 		game.Click(790, 280);
 		Assert.NotNull(game.Label("Purchased Successfull."));
 		Assert.True(Shows("TEX_STORE_LOCK"));
 		game.Click(490, 390);
+		game.Click(790, 345);
+		Assert.NotNull(game.Label("Insufficient Coins !"));
+		Assert.Single(EngineLoop.Drawn.FindAll(d => d.Texture == "TEX_STORE_LOCK"));
+		game.Click(490, 390);
 		game.Back();
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-		Assert.Equal("500", Coins());
+		Assert.Equal("0", Coins());
 
 		game.Restart();
 		Assert.Contains(STORE.SPRING_BAT, Store.SharedInstance.StoreBattingUnLockList);
@@ -38,21 +43,7 @@ public class StoreTests
 		Assert.True(Shows("TEX_STORE_LOCK"));
 		game.Click(790, 280);
 		Assert.Null(game.Label("Purchased Successfull."));
-		Assert.Equal("500", Coins());
-	}
-
-	[Fact]
-	public void OneCoinShortShowsInsufficientCoinsAndTheExactPriceBuys()
-	{
-		HostGame game = OpenStore(1499);
-		game.Click(790, 280);
-		Assert.NotNull(game.Label("Insufficient Coins !"));
-		Assert.False(Shows("TEX_STORE_LOCK"));
-		Assert.Equal("1499", Coins());
-		game.Click(490, 390);
-		PlayerPrefs.SetInt("TotalCoinsEarned", 1500);
-		game.Click(790, 280);
-		Assert.NotNull(game.Label("Purchased Successfull."));
+		Assert.Null(game.Label("Insufficient Coins !"));
 		Assert.Equal("0", Coins());
 	}
 

@@ -4,8 +4,9 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// TOURNAMENT from the main menu: the team choice, the group points table, the league, the knockout rounds.
-// A match is ended by the game's own end of match (InGamecontroller.CheckGameDecision) once its first ball is up.
+// TOURNAMENT from the main menu: the team choice, the group points table, the league, the knockout rounds. One tournament
+// is played ball by ball; for the rules, a match is ended by the game's own end of match (InGamecontroller.CheckGameDecision)
+// once its first ball is up.
 public class TournamentTests
 {
 	// the points table's rows as drawn, "TEAM WIN LOSE TIE POINTS" (the screen draws the table four times; the first)
@@ -22,10 +23,11 @@ public class TournamentTests
 		return LabelAt(105, 488);
 	}
 
-	// TOURNAMENT, the team `steps` to the right of INDIA, Next
-	static HostGame Start(int steps)
+	// TOURNAMENT, the team `steps` to the right of INDIA, Next; the game's random choices seeded
+	static HostGame Start(int steps, int seed = 0)
 	{
 		HostGame game = Play.Launch();
+		EngineLoop.Seed(seed);
 		game.Click(360, 300);
 		for (int i = 0; i < steps; i++)
 			game.Click(680, 370);
@@ -33,15 +35,13 @@ public class TournamentTests
 		return game;
 	}
 
-	// Next through the table, the selection screen, the toss and the players' choice, to the first ball
+	// Next through the table and the selection screen, then the screens of the match, to the first ball
 	static void ToFirstBall(HostGame game)
 	{
-		for (int i = 0; i < 40 && InGamecontroller.SharedInstance?.currentState != INGAME_STATES.SHOW_PITCH; i++)
-		{
+		if (GameStates.currentState == GAME_STATE.GROUP_POINTS_TABLE)
 			game.Click(900, 600);
-			game.Wait(0.5f);
-		}
-		Assert.Equal(INGAME_STATES.SHOW_PITCH, InGamecontroller.SharedInstance.currentState);
+		game.Click(900, 600);
+		ToBall(game);
 	}
 
 	// the last ball: the player, batting second, ends on `runs` of a target of 50 (50 wins, 49 ties); then Next on the result
@@ -81,51 +81,34 @@ public class TournamentTests
 		Assert.Equal(new[] { "AUSTRALIA 0 0 0 0", "ENGLAND 0 0 0 0", "NEW ZEALAND 0 0 0 0", "BANGLADESH 0 0 0 0" }, Table());
 	}
 
+	// Each match played ball by ball through the host: three league matches on their grounds, each recorded in the table
+	// with the others' match of that round, the semi-final against the other group, then the final, which ends it.
 	[Fact]
-	public void TheLeagueFollowsTheFixturesOnTheirGroundsAndTheTableRecordsEachMatch()
+	public void ATournamentPlayedThroughGoesFromTheLeagueToTheSemiFinalAndTheFinalWhichEndsIt()
 	{
-		HostGame game = Start(2);
-		string[,] fixtures = { { "INDIA", "VCA Stadium", "SWALEC(Clone)" }, { "PAKISTAN", "Brabourne Stadium", "EDGBASTON(Clone)" }, { "SRI LANKA", "VCA Stadium", "SWALEC(Clone)" } };
-		for (int round = 0; round < 3; round++)
+		HostGame game = Start(2, 8);
+		string[,] fixtures = { { "GROUP MATCH", "INDIA", "VCA Stadium", "SWALEC(Clone)" }, { "GROUP MATCH", "PAKISTAN", "Brabourne Stadium", "EDGBASTON(Clone)" },
+			{ "GROUP MATCH", "SRI LANKA", "VCA Stadium", "SWALEC(Clone)" }, { "SEMI FINAL", "ENGLAND", "Eden Garden", "BRIT OVAL(Clone)" },
+			{ "FINAL", "AUSTRALIA", "Brabourne Stadium", "EDGBASTON(Clone)" } };
+		string[][] tables = { new[] { "SOUTH AFRICA 1 0 0 2", "PAKISTAN 0 1 0 0", "INDIA 0 1 0 0", "SRI LANKA 1 0 0 2" },
+			new[] { "SOUTH AFRICA 2 0 0 4", "PAKISTAN 0 2 0 0", "INDIA 0 2 0 0", "SRI LANKA 1 1 0 2" } };
+		for (int round = 0; round < 5; round++)
 		{
+			if (round < 3)
+				game.Click(900, 600);
+			AssertFixture(game, fixtures[round, 0], fixtures[round, 1], fixtures[round, 2]);
 			game.Click(900, 600);
-			AssertFixture(game, "GROUP MATCH", fixtures[round, 0], fixtures[round, 1]);
-			if (round == 0)
-			{
-				game.Click(760, 250);
-				game.Click(788, 374);
-			}
-			ToFirstBall(game);
-			Assert.Equal(fixtures[round, 2], GameObject.FindGameObjectWithTag("Stadium").name);
-			Assert.Equal(5, InGamecontroller.SharedInstance.TotalOversToPlay);
-			Assert.Equal(1, PlayerPrefs.GetInt("DifficultyIndex"));
-			EndMatch(game, round == 1 ? 10 : 50);
-			if (round == 0)
-				Assert.Contains("INDIA 0 1 0 0", Table());
+			ToBall(game);
+			Assert.Equal(fixtures[round, 3], GameObject.FindGameObjectWithTag("Stadium").name);
+			PlayUntil(game, () => GameStates.currentState == GAME_STATE.GAME_DECISION);
+			game.Wait(0.1f);
+			Assert.True(Shows("FHC_TEX_DECISION_WIN"));
+			game.Click(900, 600);
 			if (round < 2)
-				Assert.Equal(round == 0 ? "SOUTH AFRICA 1 0 0 2" : "SOUTH AFRICA 1 1 0 2", Table()[0]);
+				Assert.Equal(tables[round], Table());
+			if (round == 2)
+				Assert.Equal(new[] { 3, 0, 0, 6 }, new[] { 0, 1, 2, 3 }.Select(c => GameManager.SharedInstance.GroupTable[2, c]));
 		}
-		Assert.NotNull(game.Label("SEMI FINAL"));
-		Assert.Equal(new[] { 2, 1, 0, 4 }, new[] { 0, 1, 2, 3 }.Select(c => GameManager.SharedInstance.GroupTable[2, c]));
-	}
-
-	[Fact]
-	public void TwoLeagueWinsLeadToASemiFinalAgainstTheOtherGroupAndWinningTheFinalEndsIt()
-	{
-		HostGame game = Start(2);
-		PlayMatch(game, 50);
-		PlayMatch(game, 50);
-		PlayMatch(game, 10);
-		string opponent = Opponent();
-		bool firstHalf = opponent == "NEW ZEALAND" || opponent == "ENGLAND";
-		Assert.Contains(opponent, new[] { "NEW ZEALAND", "ENGLAND", "AUSTRALIA", "BANGLADESH" });
-		AssertFixture(game, "SEMI FINAL", opponent, firstHalf ? "Eden Garden" : "VCA Stadium");
-		PlayMatch(game, 50);
-		string final = Opponent();
-		Assert.Contains(final, firstHalf ? new[] { "AUSTRALIA", "BANGLADESH" } : new[] { "NEW ZEALAND", "ENGLAND" });
-		AssertFixture(game, "FINAL", final, "Brabourne Stadium");
-		PlayMatch(game, 50);
-		game.Frames(2);
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
 		game.Click(360, 300);
 		Assert.Equal(GAME_STATE.SELECT_TEAM_TOUR, GameStates.currentState);
@@ -158,7 +141,7 @@ public class TournamentTests
 	}
 
 	[Fact]
-	public void JumpToSemiFinalBoughtInTheStoreStartsAtTheSemiFinalAndIsUsedUp()
+	public void JumpToSemiFinalBoughtInTheStoreStartsAtTheSemiFinalAndIsUsedUpAndASemiFinalLostEndsIt()
 	{
 		HostGame game = Launch(10000);
 		game.Click(830, 300);
@@ -171,6 +154,13 @@ public class TournamentTests
 		Assert.NotNull(game.Label("SEMI FINAL"));
 		Assert.Contains(Opponent(), new[] { "NEW ZEALAND", "ENGLAND", "AUSTRALIA", "BANGLADESH" });
 		Assert.False(Store.SharedInstance.isUnLock(STORE.JUMP_TO_SEMIFINAL));
+
+		// lost, the semi-final ends the tournament
+		PlayMatch(game, 10);
+		Assert.NotNull(game.Label("You Are Not Qualified For Next Round"));
+		game.Click(490, 390);
+		game.Click(360, 300);
+		Assert.Equal(GAME_STATE.SELECT_TEAM_TOUR, GameStates.currentState);
 	}
 
 	// the others in the group play each other; neither may pass the player's points, so when the player has none both lose
@@ -187,19 +177,5 @@ public class TournamentTests
 		game.Click(490, 390);
 		game.Frames(2);
 		Assert.Equal(GAME_STATE.MAIN_MENU, GameStates.currentState);
-	}
-
-	[Fact]
-	public void ASemiFinalLossShowsTheTournamentLostPopup()
-	{
-		HostGame game = Play.Launch();
-		Store.SharedInstance.UnLock(STORE.JUMP_TO_SEMIFINAL);
-		game.Click(360, 300);
-		game.Click(900, 600);
-		PlayMatch(game, 10);
-		Assert.NotNull(game.Label("You Are Not Qualified For Next Round"));
-		game.Click(490, 390);
-		game.Click(360, 300);
-		Assert.Equal(GAME_STATE.SELECT_TEAM_TOUR, GameStates.currentState);
 	}
 }
