@@ -161,7 +161,8 @@ public class HostGame
 		return sb.ToString();
 	}
 
-	// The time scale and the match's crowd sound (the only sound played on the match's controller), e.g. `sound` while paused.
+	// The time scale and the match's crowd sound (the only sound played on the match's controller), e.g. `sound` while paused,
+	// or the spin machine's music.
 	public string Sound()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -169,6 +170,9 @@ public class HostGame
 		AudioSource crowd = InGamecontroller.SharedInstance != null ? InGamecontroller.SharedInstance.GetComponent<AudioSource>() : null;
 		if (crowd != null)
 			sb.Append("crowd sound ").Append(crowd.isPlaying ? "playing" : "silent").Append('\n');
+		GameObject machine = GameObject.Find("BGSound");
+		if (machine != null)
+			sb.Append("spin machine music ").Append(machine.GetComponent<AudioSource>().mute ? "muted" : "playing").Append('\n');
 		return sb.ToString();
 	}
 
