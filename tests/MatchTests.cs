@@ -89,7 +89,7 @@ public class MatchTests
 		Player_Details first = Striker.BatsmanObject;
 
 		Assert.Equal("Bowled out", first.outStatus);
-		PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH && GameStates.currentState == GAME_STATE.INGAME);
+		ToBall(game);
 		Assert.NotSame(first, Striker.BatsmanObject);
 		Assert.NotNull(game.Label(Striker.BatsmanObject.Name + " *"));
 		Assert.NotNull(game.Label("  0/1"));
@@ -195,7 +195,7 @@ public class MatchTests
 		{
 			Player_Details striker = Striker.BatsmanObject;
 			PlayUntil(game, () => Game.currentState != INGAME_STATES.SHOW_PITCH);
-			PlayUntil(game, () => Game.currentState == INGAME_STATES.SHOW_PITCH && GameStates.currentState == GAME_STATE.INGAME);
+			ToBall(game);
 			// the batsmen cross on an odd number of runs run (not on a boundary), and change ends at the over's end
 			bool boundary = Umpire.SharedInstance.currentDecision == UMPIRE_DECISION.FOUR || Umpire.SharedInstance.currentDecision == UMPIRE_DECISION.SIX;
 			bool crossed = Striker.RunningRuns % 2 == 1 && !boundary;
@@ -256,7 +256,7 @@ public class MatchTests
 		game.Click(899, 349);
 		game.Frames(90);
 		game.Click(899, 349);
-		PlayUntil(game, () => Game.WicketCount == 1 && Game.currentState == INGAME_STATES.SHOW_PITCH && GameStates.currentState == GAME_STATE.INGAME);
+		ToBall(game);
 		Assert.Equal("Run out", GameManager.SharedInstance.PlayerTeam[0].outStatus);
 		Assert.NotNull(game.Label("  1/1"));
 
