@@ -427,7 +427,7 @@ public class BallScript : MonoBehaviour
 			if (!isBallThrownAtWeeketKeeper && !isHitToBat) {
 				InGamecontroller.SharedInstance.takeRunDecision = true;
 				if (InGamecontroller.SharedInstance.AIRunDecision == false) {
-					StartCoroutine (AIRunDelay ());
+					StartCoroutine ("AIRunDelay");
 				}
 				if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan) {
 					float ball_velocity = this.GetComponent<Rigidbody> ().velocity.magnitude;
@@ -438,6 +438,7 @@ public class BallScript : MonoBehaviour
 						GameObject transformObj = new GameObject ();
 						transformObj.transform.rotation = Quaternion.Euler (0, UnityEngine.Random.Range (110, 250), 0);
 						this.transform.GetComponent<Rigidbody> ().AddForce (velocity * transformObj.transform.forward, ForceMode.Acceleration);
+						Destroy (transformObj);
 					} else {
 						this.transform.GetComponent<Rigidbody> ().AddForce (velocity * BatsmanScript.SharedInstance.shotDirection, ForceMode.Acceleration);
 					}
@@ -630,7 +631,7 @@ public class BallScript : MonoBehaviour
 			setRendererOff ();
 			setBallVelocitToZero ();
 			if (runIndex == 2) {
-				runIndex = UnityEngine.Random.Range (2, 3);
+				runIndex = UnityEngine.Random.Range (2, 4);
 			}
 			break;
 		}
@@ -709,7 +710,7 @@ public class BallScript : MonoBehaviour
 						CameraManager.SharedInstance.setCurrentCameraTypeTo (CAMERA_TYPES.SMOOTH_FOLLOW_BALL);
 					}
 					if (InGamecontroller.SharedInstance.AIRunDecision == false) {
-						StartCoroutine (AIRunDelay ());
+						StartCoroutine ("AIRunDelay");
 					}
 				}
 				Fielder.fieldingActivated = true;

@@ -1387,9 +1387,9 @@ public class BatsmanScript : MonoBehaviour
 					setCurrentStateTo(BATSMAN_STATES.PULL);
 				} else if (cursorX >= 1.8f) {
 					setCurrentStateTo(BATSMAN_STATES.HOOK);
-				} else if (cursorX >= 1f) {
-					setCurrentStateTo(BATSMAN_STATES.BIG_SHOT);
 				} else if (cursorX >= 1.4f) {
+					setCurrentStateTo(BATSMAN_STATES.BIG_SHOT);
+				} else if (cursorX >= 1f) {
 					setCurrentStateTo(BATSMAN_STATES.ON_DRIVE);
 				} else if (cursorX >= 0.2f) {
 					setCurrentStateTo(BATSMAN_STATES.STRAIGHT_DRIVE);

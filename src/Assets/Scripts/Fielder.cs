@@ -109,7 +109,7 @@ public class Fielder : MonoBehaviour
 
     public void setCurrentStateTo(FIELDER_STATES state)
     {
-
+        FIELDER_STATES previousState = this.currentState;
         this.currentState = state;
 
         switch (this.currentState)
@@ -142,7 +142,7 @@ public class Fielder : MonoBehaviour
             case FIELDER_STATES.CATCH_MID:
                 this._currentState = new CurrentState(catchedMid);
                 this.animationSpeed = 0.5f;
-                if (currentState != FIELDER_STATES.CATCH_JUMP)
+                if (previousState != FIELDER_STATES.CATCH_JUMP)
                 {
                     DummyballPosition.GetComponent<Renderer>().enabled = true;
                 }
@@ -165,7 +165,7 @@ public class Fielder : MonoBehaviour
                 this._currentState = new CurrentState(catchedBowler);
                 this.animationSpeed = 0.5f;
 
-                if (currentState != FIELDER_STATES.CATCH_JUMP)
+                if (previousState != FIELDER_STATES.CATCH_JUMP)
                 {
                     DummyballPosition.GetComponent<Renderer>().enabled = true;
                 }

@@ -31,7 +31,7 @@ public partial class GameManager : MonoBehaviour
 		
 		gui.Label (162, 224, 570, 74, InGamecontroller.SharedInstance.TotalOversToPlay + " Overs Match At " + (isPlayingTournament ? TempGroundName [TourGroundIndex] : TempGroundName [GroundIndex]), 23, Color.white);
 		gui.Label (148, 261, 650, 35, "  " + TEAMS [((PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 1) ? playerTeamIndex : opponentTeamIndex)] + "  " + InGamecontroller.SharedInstance.CurrentMatchRuns + "/" + InGamecontroller.SharedInstance.WicketCount + " of  " + InGamecontroller.SharedInstance.NoOfOversDone + "." + InGamecontroller.SharedInstance.goodBallCnt + "  overs", 22, Color.white);
-		gui.Label (158, 296, 400, 35, "R/R :  " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns) / (float)(InGamecontroller.SharedInstance.TotalOversToPlay)).ToString ("f1"), 18, Color.white);
+		gui.Label (158, 296, 400, 35, "R/R :  " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns) / (InGamecontroller.SharedInstance.NoOfOversDone + InGamecontroller.SharedInstance.goodBallCnt / 6f)).ToString ("f1"), 18, Color.white);
 		gui.Label (363, 296, 100, 35, "R(B)", 18, Color.white);
 		gui.Label (742, 289, 100, 35, "W", 18, Color.white);
 		
@@ -176,7 +176,7 @@ public partial class GameManager : MonoBehaviour
 
 	private IEnumerator WaitForYouWin (float waittime)
 	{
-		yield return new WaitForSeconds (5f);
+		yield return new WaitForSeconds (waittime);
 			
 		isYouWin = true;
 	}
@@ -257,13 +257,13 @@ public partial class GameManager : MonoBehaviour
 				if (isPlayerBatting) {
 					matchStatus = "I won by playing " + Teams_lowerCase [playerTeamIndex] + " team and defeated " + Teams_lowerCase [opponentTeamIndex] + " by " + (10 - WicketCount) + " wickets.";
 				} else {
-					matchStatus = "I won by playing " + Teams_lowerCase [playerTeamIndex] + " team and defeated " + Teams_lowerCase [opponentTeamIndex] + " by " + (TargetRuns - CurrentMatchRuns) + " runs.";
+					matchStatus = "I won by playing " + Teams_lowerCase [playerTeamIndex] + " team and defeated " + Teams_lowerCase [opponentTeamIndex] + " by " + (TargetRuns - CurrentMatchRuns - 1) + " runs.";
 				}
 			} else {
 				if (!isPlayerBatting) {
 					matchStatus = "I lost by playing " + Teams_lowerCase [playerTeamIndex] + " team and  " + Teams_lowerCase [opponentTeamIndex] + " Won by " + (10 - WicketCount) + " wickets.";
 				} else {
-					matchStatus = "I lost by playing " + Teams_lowerCase [playerTeamIndex] + " team and  " + Teams_lowerCase [opponentTeamIndex] + " Won by " + (TargetRuns - CurrentMatchRuns) + " runs.";
+					matchStatus = "I lost by playing " + Teams_lowerCase [playerTeamIndex] + " team and  " + Teams_lowerCase [opponentTeamIndex] + " Won by " + (TargetRuns - CurrentMatchRuns - 1) + " runs.";
 				}
 			}
 		} else if (isPlayingTournament && !isMatchDraw) {
@@ -271,13 +271,13 @@ public partial class GameManager : MonoBehaviour
 				if (isPlayerBatting) {
 					matchStatus = "I won by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and defeated " + Teams_lowerCase [TournamentOppenentTeamIndex] + " by " + (10 - WicketCount) + " wickets.";
 				} else {
-					matchStatus = "I won by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and defeated " + Teams_lowerCase [TournamentOppenentTeamIndex] + " by " + (TargetRuns - CurrentMatchRuns) + " runs.";
+					matchStatus = "I won by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and defeated " + Teams_lowerCase [TournamentOppenentTeamIndex] + " by " + (TargetRuns - CurrentMatchRuns - 1) + " runs.";
 				}
 			} else {
 				if (!isPlayerBatting) {
 					matchStatus = "I lost by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and  " + Teams_lowerCase [TournamentOppenentTeamIndex] + " Won by " + (10 - WicketCount) + " wickets.";
 				} else {
-					matchStatus = "I lost by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and  " + Teams_lowerCase [TournamentOppenentTeamIndex] + " Won by " + (TargetRuns - CurrentMatchRuns) + " runs.";
+					matchStatus = "I lost by playing " + Teams_lowerCase [TournamentplayerTeamIndex] + " team and  " + Teams_lowerCase [TournamentOppenentTeamIndex] + " Won by " + (TargetRuns - CurrentMatchRuns - 1) + " runs.";
 				}
 			}
 		}

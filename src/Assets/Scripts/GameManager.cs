@@ -77,7 +77,7 @@ public partial class GameManager : MonoBehaviour
 		BatsMan_Type.Add("PAKISTAN", "RH#RH#RH#RH#LH#LH#RH#RH#LH#RH#RH");
 		BatsMan_Type.Add("SOUTH AFRICA", "RH#LH#RH#RH#LH#RH#LH#LH#RH#RH#RH");
 		BatsMan_Type.Add("SRI LANKA", "RH#LH#RH#LH#LH#RH#RH#RH#RH#LH#RH");
-		BatsMan_Type.Add("NEW ZEALAND", "RH#LH#Rh#RH#LH#RH#RH#RH#LH#RH#LH");
+		BatsMan_Type.Add("NEW ZEALAND", "RH#LH#RH#RH#LH#RH#RH#RH#LH#RH#LH");
 		BatsMan_Type.Add("ENGLAND", "LH#LH#RH#RH#RH#RH#RH#RH#LH#RH#RH");
 		BatsMan_Type.Add("AUSTRALIA", "RH#LH#RH#LH#LH#RH#RH#LH#RH#LH#RH");
 		BatsMan_Type.Add("BANGLADESH", "LH#RH#RH#RH#LH#RH#LH#LH#LH#RH#RH");
@@ -106,7 +106,7 @@ public partial class GameManager : MonoBehaviour
 		Bowler_Type.Add("PAKISTAN", "No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Left-Hand#Left-Hand#Right-Hand#Left-Hand" +            
 								    "#Right-Hand#No");
     
-		Bowler_Type.Add("SOUTH AFRICA", "\"Right-Hand#No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand" +            
+		Bowler_Type.Add("SOUTH AFRICA", "Right-Hand#No#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand#Right-Hand" +            
 									    "#Right-Hand#Left-Hand#Right-Hand");
     
 		Bowler_Type.Add("SRI LANKA", "Right-Hand#No#Right-Hand#Left-Hand#No#Right-Hand#Right-Hand#No#Right-Hand#Left-Hand" +              

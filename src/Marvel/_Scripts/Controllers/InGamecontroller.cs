@@ -282,7 +282,7 @@ public class InGamecontroller : MonoBehaviour
 			}
 
 
-			if((PlayerPrefs.GetInt(DataPrefix2+"isBowlingOnlySET")==0) && (PlayerPrefs.GetInt(DataPrefix2+"isBattingOnlySET")==0) && (PlayerPrefs.GetInt(DataPrefix2+"isBattingBowlingSET")==0))
+			if(!((PlayerPrefs.GetInt(DataPrefix2+"isBowlingOnlySET")==0) && (PlayerPrefs.GetInt(DataPrefix2+"isBattingOnlySET")==0) && (PlayerPrefs.GetInt(DataPrefix2+"isBattingBowlingSET")==0)))
 			{
 				isBowlingOnly    = PlayerPrefs.GetInt(DataPrefix2+"isBowlingOnlySET")==0? false : true;
 				isBattingOnly    = PlayerPrefs.GetInt(DataPrefix2+"isBattingOnlySET")==0? false : true;
@@ -1971,7 +1971,7 @@ public class InGamecontroller : MonoBehaviour
 						BatsmanScript.SharedInstance.setBatsManDetailsObject();
 						GameStates.SetCurrent_State_TO(GAME_STATE.BOWLER_SELECT_SCREEN);
 					}
-					else if(!MatchEnd)
+					else if(MatchEnd)
 					{
 						MatchEnd = false;
 						CheckGameDecision();
@@ -2959,7 +2959,7 @@ public class InGamecontroller : MonoBehaviour
 
 		PlayerPrefs.SetInt(DataPrefix1+"WicketCount",WicketCount);
 		PlayerPrefs.SetInt(DataPrefix1+"WicketCountSET",WicketCount);
-		PlayerPrefs.SetInt(DataPrefix1+"TotalWicketCountSET",WicketCount);
+		PlayerPrefs.SetInt(DataPrefix1+"TotalWicketCountSET",TotalWicketCount);
 
 		PlayerPrefs.SetInt(DataPrefix1+"TotalGameExtras",TotalGameExtras);
 		PlayerPrefs.SetInt(DataPrefix1+"NoOfOversDone",NoOfOversDone);
