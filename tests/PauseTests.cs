@@ -172,16 +172,19 @@ public class PauseTests
 		Deliver(game);
 		ToBall(game);
 		Assert.Equal(2, Game.BallsTypeList.Count);
-		Resume(game);
+		// a save whose mode flags are all 0 resumes in the mode the match was started in, the one its end rests on
+		Resume(game, () => PlayerPrefs.SetInt("QisBowlingOnlySET", 0));
+		Assert.True(Game.isBowlingOnly);
 		Assert.Equal(ground, game.Tagged("Stadium"));
 		Assert.Equal(1, GameManager.SharedInstance.soundCount);
 		Assert.Equal(1, GameManager.SharedInstance.commentraryCount);
 	}
 
-	// Main menu from the pause menu, a restart, QUICK MATCH and yes to the resume offer.
-	static void Resume(HostGame game)
+	// Main menu from the pause menu, `beforeRestart`, a restart, QUICK MATCH and yes to the resume offer.
+	static void Resume(HostGame game, System.Action beforeRestart = null)
 	{
 		QuitToMenu(game);
+		beforeRestart?.Invoke();
 		game.Restart();
 		Click(game, QuickMatch);
 		Assert.Equal(GAME_STATE.GAMEDATASAVE_POPUP, GameStates.currentState);
