@@ -118,11 +118,15 @@ public class PowerUpTests
 		return rows;
 	}
 
-	static void AssertAchievementsScreen(HostGame game)
+	// returns how far one drag scrolls the list from its top, the same however long the match ran before the pause
+	static float AssertAchievementsScreen(HostGame game)
 	{
 		game.Click(911, 41);
 		game.Click(340, 455);
 		Assert.Equal(GAME_STATE.ACHIEVEMENTS, GameStates.currentState);
+		game.Click(190, 215);
+		game.Swipe(480, 450, 480, 360);
+		float dragged = GameManager.SharedInstance.scrollPosition.y;
 		string[] names = GameManager.SharedInstance.AchievementIcons;
 		List<KeyValuePair<string, bool>> rows = Tab(game, 430);
 		rows.AddRange(Tab(game, 190));
@@ -132,6 +136,7 @@ public class PowerUpTests
 			Assert.Equal(names[(i + 13) % 26], rows[i].Key);
 			Assert.Equal(names[(i + 13) % 26] == "MAIDEN OVER", rows[i].Value);
 		}
+		return dragged;
 	}
 
 	[Fact]
@@ -148,12 +153,12 @@ public class PowerUpTests
 		Assert.True(Achievement.SharedInstance.isUnLock(ACHIEVEMENTS.RAISE_TO_BALL));
 		ToBall(game);
 		Assert.NotNull(game.Label(" ACHIEVEMENT UNLOCKED : Bowl a maiden"));
-		AssertAchievementsScreen(game);
+		float dragged = AssertAchievementsScreen(game);
 		game.Restart();
 		game.Click(100, 300);
 		game.Click(592, 420);
 		game.Click(930, 610);
 		ToBall(game);
-		AssertAchievementsScreen(game);
+		Assert.Equal(dragged, AssertAchievementsScreen(game));
 	}
 }

@@ -58,10 +58,12 @@ public class SpinTests
 		Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoinsEarned"));
 	}
 
+	// the first spin of a visit is never a wicket (seeded so that a spin drawn from the full range would be one)
 	[Fact]
 	public void EachSpinUsesABallAndShowsItsResult()
 	{
 		HostGame game = Buy(0);
+		EngineLoop.Seed(11);
 		game.Click(570, 580);
 		Assert.True(GachaManager.SharedInstance.isSpinning);
 		game.Wait(1);
@@ -70,6 +72,7 @@ public class SpinTests
 		Assert.Equal("" + shown.balls, Balls());
 		Assert.Equal(shown.runs, Runs());
 		Assert.Equal(shown.balls == 0, Shows("TEX_TRY_AGAIN"));
+		Assert.NotEqual("Wicket", GachaManager.SharedInstance.gachaOutput);
 	}
 
 	[Fact]

@@ -109,6 +109,7 @@ public partial class GameManager : MonoBehaviour
         if (current != null && current != this)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {

@@ -289,7 +289,7 @@ public class GachaManager: MonoBehaviour
             int rndValue;
 
 
-            if (getStartGachaSpin < 1)
+            if (getStartGachaSpin <= 1)
             {
                 rndValue = UnityEngine.Random.Range(20, 80);
             }
@@ -302,7 +302,7 @@ public class GachaManager: MonoBehaviour
 			{
                 int rndValueTime;
 
-                    if(getStartGachaSpin < 1)
+                    if(getStartGachaSpin <= 1)
                     {
                         rndValueTime = UnityEngine.Random.Range(20, 80);
 

@@ -20,7 +20,7 @@ public class GachaSpinAnimation : MonoBehaviour {
 	
 	void FixedUpdate() 
 	{ 
-		float index = Time.time * framesPerSecond; 
+		float index = (int)(Time.time * framesPerSecond); 
 		index = index % (uvAnimationTileX1 * uvAnimationTileY);
 		if(index > 12)
 		{

@@ -13,9 +13,9 @@ public class CubeRotate : MonoBehaviour {
 	}
 	void Update()
 	{
-		if (roundedrestseconds >= 0) {
+		if (roundedrestseconds > 0) {
 			val.GetComponent<TextMesh> ().text = text;
-			i = i + 0.01f;
+			i = i + Time.deltaTime;
 			restseconds = Starttime - i;
 			roundedrestseconds = Mathf.CeilToInt (restseconds);
 			text = string.Format ("{0}", roundedrestseconds);

@@ -41,8 +41,8 @@ public class MySound : MonoBehaviour
 
 	void Awake()
 	{
-		isSoundON = PlayerPrefs.GetInt("soundON") == 1;
-		isCommentaryON = PlayerPrefs.GetInt("commentaryON") == 1;
+		isSoundON = PlayerPrefs.GetInt("soundON", 1) == 1;
+		isCommentaryON = PlayerPrefs.GetInt("commentaryON", 1) == 1;
 	}
 
 	public static void playSound(SOUND_CLIP clip, Transform target, bool loop)

@@ -224,7 +224,7 @@ public partial class GameManager : MonoBehaviour {
 			// Otherwise, do some math to find distance/velocity
 			else if (touch.phase == TouchPhase.Moved && touchZone.Contains (touch.position)) {
 				selected = -1;
-				scrollPosition.y += touch.deltaPosition.y * Time.time * 0.016f;
+				scrollPosition.y += touch.deltaPosition.y * touch.deltaTime / 0.016f;
 			}
 			else if (touch.phase == TouchPhase.Ended) {
 				if (selected > -1) {
@@ -306,7 +306,7 @@ public partial class GameManager : MonoBehaviour {
 			int i = 13; 
 			int iconCount=0;
 			while (i < 26) {     
-				rowRect = new Rect(0, i + iconCount*82, 514, 53);
+				rowRect = new Rect(0, iconCount*82, 514, 53);
 				if (rowRect.yMax >= scrollPosition.y && rowRect.yMin <= scrollPosition.y + scrollViewRect.height) {
 					bool rowSelected =false;
 					
