@@ -309,7 +309,7 @@ public static partial class Scenes
 		game.stumps = stumps.transform;
 		game.ExitPosition = exit;
 		game.BatsManEnterPosition = enter;
-		game.Ball_Trail = Obj("Ball_Trail", Vector3.zero, null, ballObject.transform);
+		game.Ball_Trail = Obj("Ball_Trail", ballObject.transform.position, null, ballObject.transform);
 		game._newFireWorksEffect = Obj("FireWorks", V(0f, 50f, 0f), null, controller.transform);
 
 		// The two strikers (the player's side and the computer's), only one of them in at a time.

@@ -264,14 +264,27 @@ public class MatchTests
 		Assert.NotNull(game.Label("M Aly *"));
 	}
 
+	// A tap, or a finger drawn less than the dead zone, plays no shot. A swipe plays its shot once the finger lifts, from
+	// where it began to where it ended: this one wavers up first but ends straight across, a HOOK for a left-hander too.
 	[Fact]
-	public void ATapUnderSwipeControlsIsAShotForALeftHanderToo()
+	public void ASwipeUnderSwipeControlsIsAShotForALeftHanderTooAndATapIsNone()
 	{
 		HostGame game = Start(1, Swipe, new float[] { 522, 375 });
 		PlayUntil(game, () => Game.currentState == INGAME_STATES.READY_TO_PLAY);
 		Assert.Equal(BATSMAN_TYPE.LH_BATSMAN, Striker.batsManType);
 
 		game.Click(480, 400);
+		game.Swipe(480, 400, 485, 398);
+		Assert.Equal(BATSMAN_STATES.IDLE_TAP, Striker.currentState);
+		EngineLoop.MouseDown(440, 400);
+		game.Frames(1);
+		EngineLoop.MouseMove(440, 385);
+		game.Frames(1);
+		Assert.Equal(BATSMAN_STATES.IDLE_TAP, Striker.currentState);
+		EngineLoop.MouseMove(520, 400);
+		game.Frames(1);
+		EngineLoop.MouseUp(520, 400);
+		game.Frames(1);
 		Assert.Equal(BATSMAN_STATES.HOOK, Striker.currentState);
 	}
 }

@@ -69,7 +69,7 @@ public class SwipeControl {
 		}
 		else if(touch[0].phase == TouchPhase.Moved){
 			BatsmanScript.SharedInstance.SwipeDistance = 2;
-			return true;
+			return false;
 		}
 		return false;
 	}
@@ -78,6 +78,8 @@ public class SwipeControl {
 		touchEndPos = t.position;
 		Vector2 dir = (touchEndPos - touchStartPos);
 		float l = Vector2.Distance (touchStartPos,touchEndPos);
+		if(l < swipeDeadZone)
+			return BATSMAN_STATES.NONE;
 		float rad = Mathf.Atan2(dir.y, dir.x);
 		float deg = rad * Mathf.Rad2Deg;
 		deg = ClampAngle(deg,0,360);
@@ -102,6 +104,8 @@ public class SwipeControl {
 		touchEndPos = t;
 		Vector2 dir = (touchEndPos - touchStartPos);
 		float l = Vector2.Distance (touchStartPos,touchEndPos);
+		if(l < swipeDeadZone)
+			return BATSMAN_STATES.NONE;
 		float rad = Mathf.Atan2(dir.y, dir.x);
 		float deg = rad * Mathf.Rad2Deg ;
 		deg = ClampAngle(deg, 0, 360);
@@ -218,7 +222,7 @@ public class SwipeControl {
 	}
 	public void setSwipeDirection () {
 		float minAngle = 0;
-		BatsmanScript.SharedInstance.ShotName = shotAngleConstant.ToString();
+		BatsmanScript.SharedInstance.ShotName = BatsmanScript.SharedInstance.currentState.ToString();
 		switch(BatsmanScript.SharedInstance.currentState) {
 		case BATSMAN_STATES.LEG_GLANCE_BOUNCE:
 		case BATSMAN_STATES.BYE_AREA:

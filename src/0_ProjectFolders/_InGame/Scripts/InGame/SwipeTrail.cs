@@ -32,12 +32,12 @@ public class SwipeTrail : MonoBehaviour {
 	public void setSwipeTrailEffect(Vector2 StartPos,Vector2 EndPos,bool showFlag){
 		if(Application.isEditor && swipeMovingObject == null){
 			swipeMovingObject = Instantiate(swipeParticle) as Transform;
-			Vector3 screenPos = TrailCamera.WorldToScreenPoint(StartPos);	
+			Vector3 screenPos = TrailCamera.WorldToScreenPoint(swipeMovingObject.position);	
 			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3(StartPos.x,StartPos.y ,screenPos.z));
 			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, screenPos.z));
 		}else if(swipeMovingObject == null){
 			swipeMovingObject = Instantiate(swipeParticle) as Transform;
-			Vector3 screenPos = TrailCamera.WorldToScreenPoint(StartPos);	
+			Vector3 screenPos = TrailCamera.WorldToScreenPoint(swipeMovingObject.position);	
 			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3(StartPos.x,StartPos.y ,screenPos.z));
 			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, screenPos.z));
 		}

@@ -140,6 +140,7 @@ public class TapControl : MonoBehaviour
 
 	
 	public void OnTouchBegan (){
+		StopAllCoroutines ();
 		StartCoroutine (CheckForSingleTap (0.3f));
 	}
 	public void OnTouchStationary(){
