@@ -1,5 +1,5 @@
 using UnityEngine;
-using Services;
+using UnityEngine.Advertisements;
 
 public class UnityAds : MonoBehaviour
 {
@@ -31,23 +31,23 @@ public class UnityAds : MonoBehaviour
 
 	public void UnityAds_Init()
 	{
-		AdsService.Initialize(GameId);
+		Advertisement.Initialize(GameId);
 	}
 
 	//FREE COINS: the coins are given only when the ad was watched
 	public void Show_Rewarded_Ads()
 	{
-		AdsService.Show(RewardedPlacementId, RewardedAdResult);
+		Advertisement.Show(RewardedPlacementId, new ShowOptions { resultCallback = RewardedAdResult });
 	}
 
 	public void Show_NonRewarded_Ads()
 	{
-		AdsService.Show(NonRewardedPlacementId, result => { });
+		Advertisement.Show(NonRewardedPlacementId);
 	}
 
-	void RewardedAdResult(AdResult result)
+	void RewardedAdResult(ShowResult result)
 	{
-		if (result == AdResult.Watched)
+		if (result == ShowResult.Finished)
 		{
 			GameManager.SharedInstance.updateTotalcoinsEarned(RewardedAdCoins);
 		}
