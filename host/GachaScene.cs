@@ -65,8 +65,8 @@ public static partial class Scenes
 		sound.AddComponent<GachaSoundManager>();
 		sound.SetActive(true);
 
-		GameObject go2 = Make("GachaManager");
-		GachaManager gacha = go2.AddComponent<GachaManager>();
+		GameObject manager = Make("GachaManager");
+		GachaManager gacha = manager.AddComponent<GachaManager>();
 		gacha.SpinBtn = new GUIStyle();
 		gacha.SpinBtn.normal.background = Art("BTN_SPIN");
 		gacha.SpinBtn.active.background = Art("BTN_SPIN_D");
@@ -78,7 +78,7 @@ public static partial class Scenes
 		gacha.myFont.normal.textColor = Color.white;
 		gacha.myFont.alignment = TextAnchor.MiddleCenter;
 		gacha.BGSound = sound;
-		go2.SetActive(true);
+		manager.SetActive(true);
 	}
 
 	// What the machine's face shows (its 3D sprites, not GUI), or nothing outside this scene.

@@ -212,7 +212,7 @@ public static partial class Scenes
 
 		// The bowler, his release point, and his fielder copy that takes his place once the ball is bowled.
 		GameObject bowlerObject = Obj("Bowler", fastBowlerPos.position);
-		Renderer bowlerModel = Obj("BowlerModel", fastBowlerPos.position, null, bowlerObject.transform).AddComponent<SkinnedMeshRenderer>();
+		SkinnedMeshRenderer bowlerModel = Obj("BowlerModel", fastBowlerPos.position, null, bowlerObject.transform).AddComponent<SkinnedMeshRenderer>();
 		BowlerScript bowler = bowlerObject.AddComponent<BowlerScript>();
 		string[] bowlerClips = { "IDLE", "IDLE_TO_RUN_POSE", "RUNCYCLE", "THROWBALL", "BODY_SETTLEMENT_1", "SPIN_IDLE", "SPIN_IDLE_TO_RUN_POSE",
 			"SPIN_RUNCYCLE", "SPIN_THROWBALL", "SPIN_BODY_SETTLEMENT_1", "WALKCYCLE", "RUNUP_FAST_LEFT", "RUNUP_SPIN_LEFT", "RUNUP_FAST_RIGHT",
@@ -222,7 +222,7 @@ public static partial class Scenes
 			bowler.animationClip[i] = Clip("Bowler_" + bowlerClips[i]);
 		Anim(bowlerModel.gameObject, null, bowler.animationClip);
 		Anim(bowlerObject, null);
-		bowler.SkinMeshRenderer = (SkinnedMeshRenderer)bowlerModel;
+		bowler.SkinMeshRenderer = bowlerModel;
 		bowler.BallReleasePosition = Model("BallReleasePosition", fastBowlerPos.position + V(0f, 6.5f, 2.5f), bowlerObject.transform).transform;
 		bowler.BallThrowAnimationSpeed = 1f;
 		bowler.ballReleaseNormalizedTime = 0.6f;
