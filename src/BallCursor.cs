@@ -64,7 +64,7 @@ public class BallCursor : MonoBehaviour
 
 	private void Start()
 	{
-		if ((bool)GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 		{
 			GetComponent<Rigidbody>().freezeRotation = true;
 		}
@@ -96,7 +96,7 @@ public class BallCursor : MonoBehaviour
 
 	public void BallCursorUpdate()
 	{
-		if (!(Camera.main != null) || !Camera.main.enabled)
+		if (Camera.main == null || !Camera.main.enabled)
 		{
 			return;
 		}
@@ -139,9 +139,8 @@ public class BallCursor : MonoBehaviour
 	public void OnTouchMoved(float deltaX, float deltaY)
 	{
 		checkTap = false;
-		Vector3 position = new Vector3(deltaX, deltaY, screenPoint.z);
-		Vector3 vector = Camera.main.ScreenToWorldPoint(position) + offset;
-		base.transform.position = new Vector3(Mathf.Clamp(vector.x, 0f - xLimit, xLimit), 0f, Mathf.Clamp(Temp.z + vector.y, 3f, yLimit));
+		Vector3 cursorPosition = Camera.main.ScreenToWorldPoint(new Vector3(deltaX, deltaY, screenPoint.z)) + offset;
+		base.transform.position = new Vector3(Mathf.Clamp(cursorPosition.x, 0f - xLimit, xLimit), 0f, Mathf.Clamp(Temp.z + cursorPosition.y, 3f, yLimit));
 	}
 
 	public void OnTouchReleased()

@@ -108,19 +108,19 @@ public class BallIndicatorScript : MonoBehaviour
 
 	public BALL_LENGTH_TYPES GetBallLengthType()
 	{
-		float num = float.PositiveInfinity;
+		float nearestDistance = float.PositiveInfinity;
 		int result = -1;
 		for (int i = 0; i < BallLengthTypes.Length; i++)
 		{
-			if (!(BallLengthTypes[i] != null))
+			if (BallLengthTypes[i] == null)
 			{
 				continue;
 			}
 
-			float num2 = Vector3.Distance(BallLengthTypes[i].transform.position, BallCursorTrans.position);
-			if (num2 < num)
+			float distance = Vector3.Distance(BallLengthTypes[i].transform.position, BallCursorTrans.position);
+			if (distance < nearestDistance)
 			{
-				num = num2;
+				nearestDistance = distance;
 				result = i;
 			}
 		}
@@ -195,12 +195,12 @@ public class BallIndicatorScript : MonoBehaviour
 			}
 		}
 
-		isNoBall = ((!(indicatorCurrentValue < 0.14f)) ? false : true);
+		isNoBall = indicatorCurrentValue < 0.14f;
 	}
 
 	public int GetBowlingspeed()
 	{
-		return (int)((float)bowlingMaxSpeed - (float)bowlingSpeedConstant * indicatorCurrentValue);
+		return (int)(bowlingMaxSpeed - bowlingSpeedConstant * indicatorCurrentValue);
 	}
 
 	public void SetSpinDirection()

@@ -102,12 +102,12 @@ public class BallScript : MonoBehaviour
 				FireBallHitPoint= GameObject.Find("FireBallHitPoint").transform;
 				this.transform.LookAt(FireBallHitPoint);
 				bowlingVelocity = FireBallHitPoint.position - this.transform.position;
-				this.transform.GetComponent<Rigidbody> ().AddForce (bowlingVelocity * (float)bowlingSpeed * Time.deltaTime, ForceMode.VelocityChange);
+				this.transform.GetComponent<Rigidbody> ().AddForce (bowlingVelocity * bowlingSpeed * Time.deltaTime, ForceMode.VelocityChange);
 			} else {
 				transform.rotation = Quaternion.Euler (0, 0, 0);
 				transform.rotation = Quaternion.Euler (-19.5f / (5 - (int)(BallIndicatorScript.SharedInstance.ballLenghtType)), BallIndicatorScript.SharedInstance.getSpinDirection () * spinOffset [(int)BowlerScript.SharedInstance.bowlerType], transform.rotation.eulerAngles.z);
 				bowlingVelocity = transform.forward;
-				this.transform.GetComponent<Rigidbody> ().AddForce (bowlingVelocity * (float)bowlingSpeed * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
+				this.transform.GetComponent<Rigidbody> ().AddForce (bowlingVelocity * bowlingSpeed * BounceSpeed [(int)BowlerScript.SharedInstance.bowlerType], ForceMode.VelocityChange);
 			}
 			PitchCollider.GetComponent<Collider> ().enabled = false;
 			useTranslate = -1;
@@ -269,14 +269,14 @@ public class BallScript : MonoBehaviour
 
 	public void setShotAccuracyType ()
 	{
-		float smallestAngle = Mathf.Infinity;
+		float smallestDistance = Mathf.Infinity;
 		int index = -1;
 
 		for (int i = 0; i < shotAccuracyTypes.Length; i++) {
 			if (shotAccuracyTypes [i] != null) {
-				float angle = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
-				if (angle < smallestAngle) {
-					smallestAngle = angle;
+				float distance = Vector3.Distance (shotAccuracyTypes [i].transform.position, Accuracy_Ball.position);
+				if (distance < smallestDistance) {
+					smallestDistance = distance;
 					index = i;
 				} 
 			}
@@ -399,7 +399,7 @@ public class BallScript : MonoBehaviour
 					InGamecontroller.SharedInstance.WicketSequenceList [InGamecontroller.SharedInstance.WicketSequenceList.Count - 1] = 1;
 					Umpire.SharedInstance.setUmpireDecisionAfter (UMPIRE_DECISION.OUT, 1.2f);
 					if (!GameManager.SharedInstance.isFunMode && BatsmanScript.SharedInstance.BatsmanObject.outStatus != "Caught out") {
-						MySound.playCommentary ((SOUND_CLIP)(UnityEngine.Random.Range(0, 100) < 50 ? (int)SOUND_CLIP.COMMENTARY_OUT_ONE : (int)SOUND_CLIP.COMMENTARY_OUT_TWO), this.transform);
+						MySound.playCommentary (UnityEngine.Random.Range(0, 100) < 50 ? SOUND_CLIP.COMMENTARY_OUT_ONE : SOUND_CLIP.COMMENTARY_OUT_TWO, this.transform);
 					} else if (GameManager.SharedInstance.isFunMode) {
 						PlayerPrefs.SetInt (InGamecontroller.SharedInstance.DataPrefix + "isBatsManOutSET", BatsmanScript.SharedInstance.isBatsManOut ? 1 : 0);
 					}
@@ -414,7 +414,7 @@ public class BallScript : MonoBehaviour
 				Fielder.fieldingActivated = false;
 				ishitToStump = true;
 				if (BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER) {
-					Stumps.SharedInstance.play ((STUMPS_ANIMATION)(UnityEngine.Random.Range (0, 100) <= 60 ? (int)STUMPS_ANIMATION.SPIN_BALL_1 : (int)STUMPS_ANIMATION.SPIN_BALL_2));
+					Stumps.SharedInstance.play (UnityEngine.Random.Range (0, 100) <= 60 ? STUMPS_ANIMATION.SPIN_BALL_1 : STUMPS_ANIMATION.SPIN_BALL_2);
 				} else {
 					Stumps.SharedInstance.play (STUMPS_ANIMATION.FAST_BALL_1);
 				}

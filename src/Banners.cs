@@ -27,7 +27,7 @@ public class Banners: MonoBehaviour
 	//Updating Banner In Gui
 	public void BannersGUI()
 	{
-		if (_currentBanner != null && (int)currentBanner != 0)
+		if (_currentBanner != null && currentBanner != BANNERS.NONE)
 		{			
 			gui.BeginGroup(124, 640 - playerPlateOffset, 645, 81);//init group
 			gui.DrawTexture(0,0,645,81,IMAGE_TYPE.FHC_TEX_HUD_PLAYER_DETAIL_BOARD);
@@ -69,7 +69,7 @@ public class Banners: MonoBehaviour
 			break;
 		
 		}
-		if ((int)currentBanner != 0)
+		if (currentBanner != BANNERS.NONE)
 		{
 			showBanner = true;
 			playerPlateOffset = 0;

@@ -59,15 +59,15 @@ public class Batsman_Slow_Animation : MonoBehaviour {
 			this.GetComponent<Animation>().Play(clipName);
 			_timeAtLastFrame = Time.realtimeSinceStartup;
 
-			float dl= 2;
-			dl -= 0.01f;
+			float playbackSpeed= 2;
+			playbackSpeed -= 0.01f;
 
 			while (isPlaying)
 			{
 				_timeAtCurrentFrame =  Time.realtimeSinceStartup;
 				deltaTime = _timeAtCurrentFrame - _timeAtLastFrame;
 				_timeAtLastFrame = _timeAtCurrentFrame;
-				_progressTime += deltaTime * dl;
+				_progressTime += deltaTime * playbackSpeed;
 				_currState.normalizedTime = _progressTime / _currState.length;
 
 				this.GetComponent<Animation>().Sample ();

@@ -115,7 +115,7 @@ public class BowlerScript : MonoBehaviour {
 			InGamecontroller.SharedInstance.FieldingIndex = (GameManager.SharedInstance.isFunMode ? 0 : UnityEngine.Random.Range (0, 10));
 			InGamecontroller.SharedInstance.spawnFielders ();
 		}
-		BowlerObject.goodBallsThrown = 0;;
+		BowlerObject.goodBallsThrown = 0;
 		GameManager.SharedInstance.OverChange = false;
 		setBowlerHandType (BowlerObject.BowlerHandType);
 	}
@@ -140,11 +140,11 @@ public class BowlerScript : MonoBehaviour {
 
 			if (bowlerType == BOWLER_TYPE.SPIN_BOWLER)
 			{
-				animation_Parent.clip = animationClip [(int)(12 + (InGamecontroller.SharedInstance.isLeftSideBowler?0:2))];
+				animation_Parent.clip = animationClip [12 + (InGamecontroller.SharedInstance.isLeftSideBowler?0:2)];
 			}
 			else
 			{
-				animation_Parent.clip = animationClip [(int)(11 + (InGamecontroller.SharedInstance.isLeftSideBowler?0:2))];
+				animation_Parent.clip = animationClip [11 + (InGamecontroller.SharedInstance.isLeftSideBowler?0:2)];
 			}
 			animation_Parent.Play ();
 			SkinMeshRenderer.enabled = true;

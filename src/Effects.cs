@@ -43,7 +43,7 @@ public class Effects : MonoBehaviour
 	public void EffectsGUI()
 	{
 		//the effect images follow the order of EFFECTS from TEX_EFFECT_1_RUN on
-		IMAGE_TYPE image = (currentEffect == EFFECTS.DUCK_ANIMATION) ? IMAGE_TYPE.TEX_DUCK_SPRITE : (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)currentEffect);
+		IMAGE_TYPE image = (currentEffect == EFFECTS.DUCK_ANIMATION) ? IMAGE_TYPE.TEX_DUCK_SPRITE : IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)currentEffect;
 		Texture texture = Images.getTexture(image);
 		gui.DrawTexture(480 - texture.width / 2, 320 - texture.height / 2, texture.width, texture.height, image);
 	}

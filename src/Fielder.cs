@@ -155,7 +155,7 @@ public class Fielder : MonoBehaviour
                 if ((GameManager.SharedInstance.commentraryCount == 1 && !InGamecontroller.SharedInstance.use_Power_BatMadUmpire && !BallIndicatorScript.SharedInstance.isNoBall && !InGamecontroller.SharedInstance.isFreeHit)
                     || InGamecontroller.SharedInstance.use_Power_BallMadUmpire)
                 {
-                    GameObject go = Instantiate(Resources.Load("Prefabs/caughtsound")) as GameObject;
+                    Instantiate(Resources.Load("Prefabs/caughtsound"));
                 }
                 startPoint = BallScript.SharedInstance.transform.position;
                 dist = Vector3.Distance(this.DummyballPosition.position, startPoint);
@@ -179,7 +179,7 @@ public class Fielder : MonoBehaviour
                 if ((GameManager.SharedInstance.commentraryCount == 1 && !InGamecontroller.SharedInstance.use_Power_BatMadUmpire && !BallIndicatorScript.SharedInstance.isNoBall
                     && !InGamecontroller.SharedInstance.isFreeHit) || InGamecontroller.SharedInstance.use_Power_BallMadUmpire)
                 {
-                    GameObject go = Instantiate(Resources.Load("Prefabs/caughtsound")) as GameObject;
+                    Instantiate(Resources.Load("Prefabs/caughtsound"));
                 }
 
                 startPoint = BallScript.SharedInstance.transform.position;
@@ -320,11 +320,11 @@ public class Fielder : MonoBehaviour
 
             if (fieldingActivated && !ballPick && Bowler == null && relativePosition.y <= 30)
             {
-                Vector3 b = new Vector3(Swipe.position.x, 0, Swipe.position.z) - new Vector3(Ball.position.x, 0, Ball.position.z);
+                Vector3 ballToSwipe = new Vector3(Swipe.position.x, 0, Swipe.position.z) - new Vector3(Ball.position.x, 0, Ball.position.z);
 
                 if (!BallScript.SharedInstance.isBallInFielderHand && !BallScript.SharedInstance.isBallThrownAtWeeketKeeper)
                 {
-                    if (Vector3.Angle(b, transform.forward) < 22 || activate)
+                    if (Vector3.Angle(ballToSwipe, transform.forward) < 22 || activate)
                     {
                         activate = true;
                         setFielderDifficultyModeAccuracy();
@@ -354,11 +354,11 @@ public class Fielder : MonoBehaviour
 
         if (ballPick == false && animaton[clipName].normalizedTime <= 0.680f)
         {
-            float lol = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            var floatOne = lol / dist;
-            var say = floatOne * 0.680f;
+            float ballTravel = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
+            var travelRatio = ballTravel / dist;
+            var targetTime = travelRatio * 0.680f;
 
-            animaton[clipName].normalizedTime = Mathf.Clamp(say, animaton[clipName].normalizedTime, say);
+            animaton[clipName].normalizedTime = Mathf.Clamp(targetTime, animaton[clipName].normalizedTime, targetTime);
         }
         else
         {
@@ -381,11 +381,11 @@ public class Fielder : MonoBehaviour
 
         if (ballPick == false && animaton[clipName].normalizedTime <= 0.145f)
         {
-            float lol = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            var floatOne = lol / dist;
-            var say = floatOne * 0.145f;
+            float ballTravel = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
+            var travelRatio = ballTravel / dist;
+            var targetTime = travelRatio * 0.145f;
 
-            animaton[clipName].normalizedTime = Mathf.Clamp(say, animaton[clipName].normalizedTime, say);
+            animaton[clipName].normalizedTime = Mathf.Clamp(targetTime, animaton[clipName].normalizedTime, targetTime);
         }
         else
         {
@@ -486,15 +486,15 @@ public class Fielder : MonoBehaviour
             {
                 if (Bowler == null && (Ball.GetComponent<Rigidbody>().velocity.magnitude > ballMagnitude))
                 {
-                    Vector3 lol = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
-                    lol.Normalize();
+                    Vector3 ballDirection = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
+                    ballDirection.Normalize();
                     relativePosition = transform.InverseTransformPoint(Ball.transform.position);
 
                     isRunningBack = false;
 
                     transform.LookAt(this.Ball);
                     this.transform.eulerAngles = new Vector3(0, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
-                    NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + lol * Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z) * (isRunningBack ? 2 : 1), transform.position);
+                    NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + ballDirection * Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z) * (isRunningBack ? 2 : 1), transform.position);
                     transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(NearPointToBall.position.x, 0, NearPointToBall.position.z), RunSpeeed * Time.deltaTime);
 
                     if (relativePosition.y <= 9)
@@ -530,12 +530,12 @@ public class Fielder : MonoBehaviour
     {
         // Position check..
 
-        Vector3 lol = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
-        lol.Normalize();
+        Vector3 ballDirection = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
+        ballDirection.Normalize();
 
         relativePosition = transform.InverseTransformPoint(Ball.transform.position);
 
-        NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + lol * Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z), transform.position);
+        NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + ballDirection * Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z), transform.position);
 
         if (Vector3.Distance(transform.position, NearPointToBall.position) >= 3.5f || (Ball.GetComponent<Rigidbody>().velocity.magnitude <= ballMagnitude) || BallScript.SharedInstance.isHitToBody) 
         {
@@ -579,11 +579,11 @@ public class Fielder : MonoBehaviour
     {
         if (ballPick == false && animaton[clipName].normalizedTime <= 0.375f)
         {
-            float lol = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            var floatOne = lol / dist;
-            var say = floatOne * 0.376f;
+            float ballTravel = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
+            var travelRatio = ballTravel / dist;
+            var targetTime = travelRatio * 0.376f;
 
-            animaton[clipName].normalizedTime = Mathf.Clamp(say, animaton[clipName].normalizedTime, say);
+            animaton[clipName].normalizedTime = Mathf.Clamp(targetTime, animaton[clipName].normalizedTime, targetTime);
 
             relativePosition = transform.InverseTransformPoint(BallScript.SharedInstance.transform.position);
 
@@ -630,11 +630,11 @@ public class Fielder : MonoBehaviour
     {
         if (ballPick == false && animaton[clipName].normalizedTime <= 0.425f)
         {
-            float lol = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            var floatOne = lol / dist;
-            var say = floatOne * 0.426f;
+            float ballTravel = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
+            var travelRatio = ballTravel / dist;
+            var targetTime = travelRatio * 0.426f;
 
-            animaton[clipName].normalizedTime = Mathf.Clamp(say, animaton[clipName].normalizedTime, say);
+            animaton[clipName].normalizedTime = Mathf.Clamp(targetTime, animaton[clipName].normalizedTime, targetTime);
 
             animaton.Sample();
 
@@ -682,11 +682,11 @@ public class Fielder : MonoBehaviour
     {
         if (ballPick == false && animaton[clipName].normalizedTime <= 0.344f)
         {
-            float lol = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
-            var floatOne = lol / dist;
-            var say = floatOne * 0.345f;
+            float ballTravel = Vector3.Distance(BallScript.SharedInstance.ballShadow.position, startPoint);
+            var travelRatio = ballTravel / dist;
+            var targetTime = travelRatio * 0.345f;
 
-            animaton[clipName].normalizedTime = Mathf.Clamp(say, animaton[clipName].normalizedTime, say);
+            animaton[clipName].normalizedTime = Mathf.Clamp(targetTime, animaton[clipName].normalizedTime, targetTime);
             animaton.Sample();
             relativePosition = transform.InverseTransformPoint(BallScript.SharedInstance.transform.position);
 

@@ -31,7 +31,7 @@ public partial class GameManager : MonoBehaviour
 		
 		gui.Label (162, 224, 570, 74, InGamecontroller.SharedInstance.TotalOversToPlay + " Overs Match At " + (isPlayingTournament ? TempGroundName [TourGroundIndex] : TempGroundName [GroundIndex]), 23, Color.white);
 		gui.Label (148, 261, 650, 35, "  " + TEAMS [((PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 1) ? playerTeamIndex : opponentTeamIndex)] + "  " + InGamecontroller.SharedInstance.CurrentMatchRuns + "/" + InGamecontroller.SharedInstance.WicketCount + " of  " + InGamecontroller.SharedInstance.NoOfOversDone + "." + InGamecontroller.SharedInstance.goodBallCnt + "  overs", 22, Color.white);
-		gui.Label (158, 296, 400, 35, "R/R :  " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns) / (InGamecontroller.SharedInstance.NoOfOversDone + InGamecontroller.SharedInstance.goodBallCnt / 6f)).ToString ("f1"), 18, Color.white);
+		gui.Label (158, 296, 400, 35, "R/R :  " + (InGamecontroller.SharedInstance.CurrentMatchRuns / (InGamecontroller.SharedInstance.NoOfOversDone + InGamecontroller.SharedInstance.goodBallCnt / 6f)).ToString ("f1"), 18, Color.white);
 		gui.Label (363, 296, 100, 35, "R(B)", 18, Color.white);
 		gui.Label (742, 289, 100, 35, "W", 18, Color.white);
 		
@@ -52,13 +52,13 @@ public partial class GameManager : MonoBehaviour
 				playerSortedBattingTeamList = new List<Player_Details> ();
 				playerSortedBowlingTeamList = new List<Player_Details> ();
 						
-				foreach (Player_Details KVP in (PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) {
-					playerSortedBattingTeamList.Add (KVP);
+				foreach (Player_Details player in (PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 0) ? OpponentTeam : PlayerTeam) {
+					playerSortedBattingTeamList.Add (player);
 				}
 						
-				foreach (Player_Details KVP in (PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) {
-					if (KVP.BowlerBowlingType != BOWLER_TYPE.NONE) {
-						playerSortedBowlingTeamList.Add (KVP);
+				foreach (Player_Details player in (PlayerPrefs.GetInt (DataPrefix + "isPlayerBatting") == 1) ? OpponentTeam : PlayerTeam) {
+					if (player.BowlerBowlingType != BOWLER_TYPE.NONE) {
+						playerSortedBowlingTeamList.Add (player);
 					}
 				}
 						
@@ -455,25 +455,25 @@ public partial class GameManager : MonoBehaviour
 		
 		char[] delimiters = new char[] { '#' };
 		string s = Team [(string)TEAMS [TeamIndex]];
-		string[] parts = s.Split (delimiters);
+		string[] playerNames = s.Split (delimiters);
 		s = BatsMan_Type [(string)TEAMS [TeamIndex]];
-		string[] parts2 = s.Split (delimiters);
+		string[] batsmanTypes = s.Split (delimiters);
 		s = Bowler_Bowling_Type [(string)TEAMS [TeamIndex]];
-		string[] parts3 = s.Split (delimiters);
+		string[] bowlingTypes = s.Split (delimiters);
 		s = Bowler_Type [(string)TEAMS [TeamIndex]];
-		string[] parts4 = s.Split (delimiters);
+		string[] bowlerHands = s.Split (delimiters);
 		
-		for (int i = 0; i<parts.Length; i++) {
+		for (int i = 0; i<playerNames.Length; i++) {
 			
 			Player_Details player = new Player_Details ();
 			
 			player.PlayerId = i;
-			player.Name = parts [i];
-			player.BatsmanTypeLabel = parts2 [i];//"RH"/"LH"				
+			player.Name = playerNames [i];
+			player.BatsmanTypeLabel = batsmanTypes [i];//"RH"/"LH"				
 			player.batsManType = (player.BatsmanTypeLabel.Equals ("RH") ? BATSMAN_TYPE.RHB : BATSMAN_TYPE.LHB);
 			
-			player.BowlerBowlingTypeLabel = parts3 [i];//"Fast"/"Medium Fast"/"Spin"
-			switch (parts3 [i]) {
+			player.BowlerBowlingTypeLabel = bowlingTypes [i];//"Fast"/"Medium Fast"/"Spin"
+			switch (bowlingTypes [i]) {
 			case "Fast":
 				player.BowlerBowlingType = BOWLER_TYPE.FAST_BOWLER;
 				break;
@@ -485,7 +485,7 @@ public partial class GameManager : MonoBehaviour
 				break;
 			}
 			
-			player.BowlerHandType = (parts4 [i].Equals ("Right-Hand") ? BOWLER_HAND_TYPE.RHB : BOWLER_HAND_TYPE.LHB);
+			player.BowlerHandType = (bowlerHands [i].Equals ("Right-Hand") ? BOWLER_HAND_TYPE.RHB : BOWLER_HAND_TYPE.LHB);
 			
 			team.Add (player);
 		}
@@ -538,33 +538,33 @@ public partial class GameManager : MonoBehaviour
 		
 		#region  GET Opponent team for League matches
 		if (playerTournamentRoundIndex <= 2) {
-			string[] s2 = Matches [Player].Split (new char[]{ '#' });
+			string[] fixtures = Matches [Player].Split (new char[]{ '#' });
 			
-			TourGroundIndex = GROUND.IndexOf (s2 [playerTournamentRoundIndex + 3]);
+			TourGroundIndex = GROUND.IndexOf (fixtures [playerTournamentRoundIndex + 3]);
 			
 			ArrayList oppGroup = (isPlayerInGroupA ? Group_A : Group_B);
 			
-			opponentTeamGroupindex = oppGroup.IndexOf (s2 [playerTournamentRoundIndex]);
+			opponentTeamGroupindex = oppGroup.IndexOf (fixtures [playerTournamentRoundIndex]);
 			
 			switch (playerTournamentRoundIndex) {
 			case 0:
-				otherGroupTeam_1 = oppGroup.IndexOf (s2 [1]);
-				otherGroupTeam_2 = oppGroup.IndexOf (s2 [2]);
+				otherGroupTeam_1 = oppGroup.IndexOf (fixtures [1]);
+				otherGroupTeam_2 = oppGroup.IndexOf (fixtures [2]);
 				break;
 			case 1:
-				otherGroupTeam_1 = oppGroup.IndexOf (s2 [2]);
-				otherGroupTeam_2 = oppGroup.IndexOf (s2 [0]);
+				otherGroupTeam_1 = oppGroup.IndexOf (fixtures [2]);
+				otherGroupTeam_2 = oppGroup.IndexOf (fixtures [0]);
 				break;
 			case 2:
-				otherGroupTeam_1 = oppGroup.IndexOf (s2 [0]);
-				otherGroupTeam_2 = oppGroup.IndexOf (s2 [1]);
+				otherGroupTeam_1 = oppGroup.IndexOf (fixtures [0]);
+				otherGroupTeam_2 = oppGroup.IndexOf (fixtures [1]);
 				break;
 			}
 			
 			PlayerPrefs.SetInt ("SemiFinalTeamIndex", -1);
 			PlayerPrefs.SetInt ("FinalTeamIndex", -1);
 			
-			return TEAMS.IndexOf (s2 [playerTournamentRoundIndex]);
+			return TEAMS.IndexOf (fixtures [playerTournamentRoundIndex]);
 		
 			#endregion
 		}//END OF League matches

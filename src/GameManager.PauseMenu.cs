@@ -30,10 +30,10 @@ public partial class GameManager : MonoBehaviour
         gui.DrawTexture(418,212,120,4, IMAGE_TYPE.FHC_TEX_PAUSE_BG_LINE);
         GetTeamDetails();
         gui.Label(265, 92, 250, 45, "" + TempTeamName[playerTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
-        gui.DrawTexture(230, 82, 100, 63, (IMAGE_TYPE)((int)IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + playerTeamIndex));
+        gui.DrawTexture(230, 82, 100, 63, IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + playerTeamIndex);
         gui.Label(465, 90, 99, 68, "Vs", 35, Color.white);
         gui.Label(455, 103, 250, 25, "" + TempTeamName[opponentTeamIndex], 20, Color.white, TextAnchor.MiddleCenter);
-        gui.DrawTexture(640, 82, 100, 63, (IMAGE_TYPE)((int)IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + opponentTeamIndex));
+        gui.DrawTexture(640, 82, 100, 63, IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + opponentTeamIndex);
 
 
         //SETTINGS OPTION
@@ -160,16 +160,16 @@ public partial class GameManager : MonoBehaviour
             }
         }
 
-        int temp = 0, tempTEAMS = 0;
+        int battingTeamIndex = 0, bowlingTeamIndex = 0;
         if (InGamecontroller.SharedInstance.isPlayerBatting)
         {
-            temp = playerTeamIndex;
-            tempTEAMS = opponentTeamIndex;
+            battingTeamIndex = playerTeamIndex;
+            bowlingTeamIndex = opponentTeamIndex;
         }
         else
         {
-            temp = opponentTeamIndex;
-            tempTEAMS = playerTeamIndex;
+            battingTeamIndex = opponentTeamIndex;
+            bowlingTeamIndex = playerTeamIndex;
         }
         //Display Texture
 
@@ -181,8 +181,8 @@ public partial class GameManager : MonoBehaviour
 
         if (battingScoreBoard)
         {
-            gui.DrawTexture(83, 27, 62, 40, (IMAGE_TYPE)((int)IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + temp));
-            gui.Label(155, 30, 200, 32, "" + TEAMS[temp], 18, Color.white, TextAnchor.MiddleLeft);
+            gui.DrawTexture(83, 27, 62, 40, IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + battingTeamIndex);
+            gui.Label(155, 30, 200, 32, "" + TEAMS[battingTeamIndex], 18, Color.white, TextAnchor.MiddleLeft);
             gui.DrawTexture(710, 85, 28, 28, IMAGE_TYPE.FHC_TEX_SCOREBOARD_NEW_R_TEXT);
             gui.DrawTexture(800, 85, 28, 28, IMAGE_TYPE.FHC_TEX_SCOREBOARD_NEW_B_TEXT);
             for (int i = 0; i < 11; i++)
@@ -199,8 +199,8 @@ public partial class GameManager : MonoBehaviour
         }
         else
         {
-            gui.DrawTexture(83, 27, 62, 40, (IMAGE_TYPE)((int)IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + tempTEAMS));
-            gui.Label(155, 30, 200, 32, "" + TEAMS[tempTEAMS], 18, Color.white, TextAnchor.MiddleLeft);
+            gui.DrawTexture(83, 27, 62, 40, IMAGE_TYPE.FHC_TEX_POPUP_CHOOSE_TEAM_CSKlogo_attack + bowlingTeamIndex);
+            gui.Label(155, 30, 200, 32, "" + TEAMS[bowlingTeamIndex], 18, Color.white, TextAnchor.MiddleLeft);
             gui.DrawTexture(530, 85, 28, 28, IMAGE_TYPE.FHC_TEX_SCOREBOARD_NEW_O_TEXT);
             gui.DrawTexture(614, 85, 28, 28, IMAGE_TYPE.FHC_TEX_SCOREBOARD_NEW_R_TEXT);
             gui.DrawTexture(712, 85, 28, 28, IMAGE_TYPE.FHC_TEX_SCOREBOARD_NEW_M_TEXT);

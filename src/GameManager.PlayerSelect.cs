@@ -286,7 +286,7 @@ public partial class GameManager : MonoBehaviour
         {
             if (selectBowler)
             {
-                ArrayList tmp = new ArrayList();
+                ArrayList bowlers = new ArrayList();
 
                 if (Player_Available == null)
                 {
@@ -302,16 +302,16 @@ public partial class GameManager : MonoBehaviour
                     }
                     if (PlayerTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
                     {
-                        tmp.Add(PlayerTeam[i]);
+                        bowlers.Add(PlayerTeam[i]);
                     }
                 }
 
-                BowlerIndex = tmp.IndexOf((Player_Details)Player_Available[0]);
+                BowlerIndex = bowlers.IndexOf(Player_Available[0]);
                 Bowler_Selected_plate_y = y + BowlerIndex * 37;
-                BowlerIndex = ((Player_Details)tmp[BowlerIndex]).PlayerId;
+                BowlerIndex = ((Player_Details)bowlers[BowlerIndex]).PlayerId;
                 Player_Available.Clear();
                 Player_Available = null;
-                tmp = null;
+                bowlers = null;
                 selectBowler = false;
             }
 
@@ -367,7 +367,7 @@ public partial class GameManager : MonoBehaviour
         {
             if (selectBowler)
             {
-                ArrayList tmp = new ArrayList();
+                ArrayList bowlers = new ArrayList();
 
                 if (Player_Available == null)
                 {
@@ -385,13 +385,13 @@ public partial class GameManager : MonoBehaviour
 
                     if (OpponentTeam[i].BowlerBowlingType != BOWLER_TYPE.NONE)
                     {
-                        tmp.Add(OpponentTeam[i]);
+                        bowlers.Add(OpponentTeam[i]);
                     }
                 }
 
-                BowlerIndex = tmp.IndexOf((Player_Details)Player_Available[Random.Range(0, Player_Available.Count)]);
+                BowlerIndex = bowlers.IndexOf(Player_Available[Random.Range(0, Player_Available.Count)]);
                 Bowler_Selected_plate_y = y + BowlerIndex * 37;
-                BowlerIndex = ((Player_Details)tmp[BowlerIndex]).PlayerId;
+                BowlerIndex = ((Player_Details)bowlers[BowlerIndex]).PlayerId;
                 BowlerScript.SharedInstance.SetBowlerDetailsObject();
                 Player_Available.Clear();
                 Player_Available = null;

@@ -241,11 +241,11 @@ public partial class GameManager : MonoBehaviour {
 		selected = -1;
 		
 		if (scrollVelocity != 0.0f) {
-			float t = (Time.time - timeTouchPhaseEnded) / 0.5f;
+			float t = (Time.time - timeTouchPhaseEnded) / inertiaDuration;
 			float frameVelocity = Mathf.Lerp (scrollVelocity, 0, t);
 			scrollPosition.y += frameVelocity * Time.deltaTime;
 
-			if (t >= 0.5f) {
+			if (t >= inertiaDuration) {
 				scrollVelocity = 0.0f;
 			}
 			

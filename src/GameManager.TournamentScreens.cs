@@ -142,8 +142,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		for (int i = 0; i < 4; i++) {
 			for (int j = 0; j < 4; j++) {
-				string GroupTableindex = "GroupTable" + i + "" + j + "";
-				PlayerPrefs.SetInt (GroupTableindex, GroupTable [i, j]);
+				PlayerPrefs.SetInt ("GroupTable" + i + "" + j + "", GroupTable [i, j]);
 			}
 		}
 	}
@@ -152,8 +151,7 @@ public partial class GameManager : MonoBehaviour
 	{
 		for (int i = 0; i < 4; i++) {
 			for (int j = 0; j < 4; j++) {
-				string GroupTableindex = "GroupTable" + i + "" + j + "";
-				GroupTable [i, j] = PlayerPrefs.GetInt (GroupTableindex);
+				GroupTable [i, j] = PlayerPrefs.GetInt ("GroupTable" + i + "" + j + "");
 			}
 		}
 	}
@@ -196,16 +194,16 @@ public partial class GameManager : MonoBehaviour
 				gui.Label (641, 254, 156, 20, "TIE", 18, Color.white, TextAnchor.MiddleCenter);
 				gui.Label (753, 254, 156, 20, "POINTS", 18, Color.white, TextAnchor.MiddleCenter);
 				for (int i = 0; i < 4; i++) {
-					gui.DrawTexture (93, ((int)y) + i * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
-					gui.DrawTexture (406, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (531, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (656, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (781, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (460, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 0], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (592, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 1], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (716, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 2], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (828, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 3], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.DrawTexture (93, y + i * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
+					gui.DrawTexture (406, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (531, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (656, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (781, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.Label (115, y + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (460, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 0], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (592, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 1], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (716, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 2], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (828, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [indexarr [i], 3], 18, Color.white, TextAnchor.MiddleLeft);
 				}
 
 				
@@ -239,16 +237,16 @@ public partial class GameManager : MonoBehaviour
 				gui.Label (641, 254, 156, 20, "TIE", 18, Color.white, TextAnchor.MiddleCenter);
 				gui.Label (753, 254, 156, 20, "POINTS", 18, Color.white, TextAnchor.MiddleCenter);
 				for (int i = 0; i < 4; i++) {
-					gui.DrawTexture (93, ((int)y) + i * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
-					gui.DrawTexture (406, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (531, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (656, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.DrawTexture (781, ((int)y) + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
-					gui.Label (115, ((int)y) + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (460, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 0], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (592, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 1], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (716, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 2], 18, Color.white, TextAnchor.MiddleLeft);
-					gui.Label (828, ((int)y) + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 3], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.DrawTexture (93, y + i * 45 + 140, 772, 3, IMAGE_TYPE.FHC_TEX_SCOREBOARD_HORIZONTAL_LINE);
+					gui.DrawTexture (406, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (531, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (656, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.DrawTexture (781, y + i * 46 + 95, 3, 79, IMAGE_TYPE.FHC_TEX_SCOREBOARD_VERTICAL_LINE);
+					gui.Label (115, y + i * 45 + 155, 156, 20, string.Empty + TEAMS [indexarr [i]], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (460, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 0], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (592, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 1], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (716, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 2], 18, Color.white, TextAnchor.MiddleLeft);
+					gui.Label (828, y + i * 45 + 155, 156, 20, string.Empty + GroupTable [("4567").IndexOf (string.Empty + indexarr [i]), 3], 18, Color.white, TextAnchor.MiddleLeft);
 				}
 			}
 		}

@@ -739,8 +739,8 @@ public class InGamecontroller : MonoBehaviour
 
 		if(goodBallCnt > 0)
 		{
-			float oversDone = (6 * NoOfOversDone)+ goodBallCnt;
-			RunRate = ((float)CurrentMatchRuns/oversDone) * 6;
+			float ballsBowled = (6 * NoOfOversDone)+ goodBallCnt;
+			RunRate = (CurrentMatchRuns/ballsBowled) * 6;
 		}
 	}
 	public int Temp4SixNum;
@@ -893,24 +893,24 @@ public class InGamecontroller : MonoBehaviour
 				Check_GOLDEN_OVER_BAT = false;
 			}
 
-			int oversDone = (NoOfOversDone * 6) + goodBallCnt;
+			int ballsBowled = (NoOfOversDone * 6) + goodBallCnt;
 
-			if((Check_RAISE_TO_BAT) && (oversDone <= 10) && (CurrentMatchRuns >= 50))
+			if((Check_RAISE_TO_BAT) && (ballsBowled <= 10) && (CurrentMatchRuns >= 50))
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RAISE_TO_BAT);
 				Check_RAISE_TO_BAT = false;
 			}
-			if((Check_QUICK_HITTER) && (oversDone <= 20) && (CurrentMatchRuns >= 50))
+			if((Check_QUICK_HITTER) && (ballsBowled <= 20) && (CurrentMatchRuns >= 50))
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.QUICK_HITTER);
 				Check_QUICK_HITTER = false;
 			}
-			if((Check_RUN_MACHINE) && (oversDone <= 40) && (CurrentMatchRuns >= 100))
+			if((Check_RUN_MACHINE) && (ballsBowled <= 40) && (CurrentMatchRuns >= 100))
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.RUN_MACHINE);
 				Check_RUN_MACHINE = false;
 			}
-			if(isPlayerBatting && (Check_MASTER_BLASTER) && (oversDone <= 25) && (CurrentMatchRuns >= 100))
+			if(isPlayerBatting && (Check_MASTER_BLASTER) && (ballsBowled <= 25) && (CurrentMatchRuns >= 100))
 			{
 				Achievement.SharedInstance.UnLock(ACHIEVEMENTS.MASTER_BLASTER);
 				Check_MASTER_BLASTER = false;
